@@ -263,8 +263,8 @@ namespace DataUtil.DataUtils
                                 // source can fill an int? target; a null source value yields null
                                 // here.
                                 Type type1 = Nullable.GetUnderlyingType(tempProperty.PropertyType);
-                                objVal = Convert.ChangeType(property.GetValue(sourceObject, null),
-                                     type1);
+                                object srcVal = property.GetValue(sourceObject, null);
+                                objVal = srcVal == null ? null : Convert.ChangeType(srcVal, type1);
                             }
                             else
                             {
@@ -320,8 +320,8 @@ namespace DataUtil.DataUtils
                             && tempProperty.PropertyType.GetGenericTypeDefinition().Equals(typeof(Nullable<>)))
                             {
                                 Type type = Nullable.GetUnderlyingType(tempProperty.PropertyType);
-                                objVal = Convert.ChangeType(property.GetValue(sourceObject, null),
-                                     type);
+                                object srcVal = property.GetValue(sourceObject, null);
+                                objVal = srcVal == null ? null : Convert.ChangeType(srcVal, type);
                             }
                             else
                             {
