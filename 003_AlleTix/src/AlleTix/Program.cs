@@ -3,9 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using System.Security.Principal;
-using Sage.CS.SageTempData;
 using Microsoft.Win32;
-using Sage.CS.SCSOfficeIntegration;
 using System.Management;
 using System.ServiceModel;
 

@@ -44,4 +44,83 @@ namespace WindowsInstaller
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         Record Fetch();
     }
+    public enum MsiOpenDatabaseMode
+    {
+        msiOpenDatabaseModeReadOnly = 0,
+        msiOpenDatabaseModeTransact = 1,
+        msiOpenDatabaseModeDirect = 2,
+        msiOpenDatabaseModeCreate = 3,
+        msiOpenDatabaseModeCreateDirect = 4,
+        msiOpenDatabaseModePatchFile = 32
+    }
+
+    [ComImport]
+    [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [Guid("000C1090-0000-0000-C000-000000000046")]
+    public interface Installer
+    {
+        /// <summary>
+        /// Opens an installer database; the mode is a MsiOpenDatabaseMode or the path of an output database.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [DispId(8)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        Database OpenDatabase([In, MarshalAs(UnmanagedType.BStr)] string DatabasePath, [In, MarshalAs(UnmanagedType.Struct)] object OpenMode);
+
+        /// <summary>
+        /// A product's property, such as ProductName or VersionString, by product code.
+        /// </summary>
+        [DispId(17)]
+        string this[[In, MarshalAs(UnmanagedType.BStr)] string Product, [In, MarshalAs(UnmanagedType.BStr)] string Attribute]
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [DispId(17)]
+            get;
+        }
+
+        /// <summary>
+        /// The product codes of every installed product.
+        /// </summary>
+        [DispId(35)]
+        StringList Products
+        {
+            [return: MarshalAs(UnmanagedType.Interface)]
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [DispId(35)]
+            get;
+        }
+    }
+
+    [ComImport]
+    [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [Guid("000C109D-0000-0000-C000-000000000046")]
+    public interface Database
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [DispId(3)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        View OpenView([In, MarshalAs(UnmanagedType.BStr)] string Sql);
+    }
+
+    [ComImport]
+    [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [Guid("000C1093-0000-0000-C000-000000000046")]
+    public interface Record
+    {
+        /// <summary>
+        /// The field's text; fields are numbered from 1.
+        /// </summary>
+        [DispId(1)]
+        string this[[In] int Field]
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            [DispId(1)]
+            get;
+        }
+    }
 }
