@@ -10,6 +10,7 @@ using SageCSSDK.Kernal.DataLayer.NotifierFunc;
 using SageCSSDK.Kernal;
 using SageCSSDK.Kernal.PollingReminders;
 using SageCSSDK.Kernal.DataFunc;
+using DataUtil.DataUtils;
 using SageCSSDK.Kernal.Http;
 using SageCSSDK.Kernal.UtilityCls;
 using DevExpress.XtraEditors;

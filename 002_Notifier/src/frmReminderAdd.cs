@@ -10,6 +10,7 @@ using SageCSSDK.Kernal;
 using SageCSSDK.Kernal.DataLayer.NotifierFunc;
 using SageCSSDK.Kernal.NotifierFunc;
 using SageCSSDK.Kernal.Suverys;
+using DataUtil.DataUtils;
 
 namespace Notifier
 {
@@ -44,6 +45,7 @@ namespace Notifier
         private void frmTest_Load(object sender, EventArgs e)
         {
             bsCategories.DataSource = new List<Category>(reminders.GetAllReminderCategories());
+            CategoriesChanged += () => bsCategories.DataSource = new List<Category>(reminders.GetAllReminderCategories());
             Snoozes = reminders.GetAllReminderSnoozes();
             // Each lookup binds to value/name pairs built from the enum type of the argument
             // passed here. Only that argument's type matters, not its value.

@@ -66,7 +66,7 @@ namespace Notifier
             // lookup rows. The same holds for bsOccurence below.
             reminder.Snooze = (Snooze) bsSnooze[lueSnooze.ItemIndex];
 
-            if (((Reminders.EnumClass) bsOccurence[lueOccurrence.ItemIndex]).Value != Reminders.OccurenceType.Reminder)
+            if ((Reminders.OccurenceType)((Reminders.EnumClass) bsOccurence[lueOccurrence.ItemIndex]).Value != Reminders.OccurenceType.Reminder)
             {
                 // Both pickers still hold their time parts here, so two dates on the same day can
                 // fail this check if the start carries a later time.

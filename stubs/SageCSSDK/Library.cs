@@ -169,7 +169,7 @@ namespace SageCSSDK.Kernal.Http
                 if (handler != null)
                     answer = handler(context, last) ?? string.Empty;
             }
-            catch (Exception) { }
+            catch (Exception ex) { Console.Error.WriteLine(ex); }
             byte[] body = Encoding.UTF8.GetBytes(answer);
             try
             {

@@ -4,6 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using DataUtil.DataLayer;
+using DataUtil.DataUtils;
 using Microsoft.Win32;
 using SageCSSDK.Kernal.DataFunc;
 using SageCSSDK.Kernal.DataLayer.NotifierFunc;
@@ -199,27 +201,17 @@ namespace SageCSSDK.Kernal.NotifierFunc
     /// <summary>The news items the News window reads.</summary>
     public class Feeds
     {
-        public class FeedItem
+        /// <summary>Every stored item (FeedID, Title, Description, Link, Product, PubDate, IsRead), newest first.</summary>
+        public List<OrderedTable> GetAllFeeds()
         {
-            public string FeedID { get; set; }
-            public string Title { get; set; }
-            public string Description { get; set; }
-            public string Link { get; set; }
-            public string Product { get; set; }
-            public DateTime PubDate { get; set; }
-            public bool IsRead { get; set; }
-        }
-
-        public FeedItem[] GetAllFeeds()
-        {
-            return EssDb.Select<FeedItem>("SELECT * FROM Feed ORDER BY PubDate DESC").ToArray();
+            return SQLUtility.ExecuteReaderReturns(EssDb.Connection(), "SELECT * FROM Feed ORDER BY PubDate DESC", null, true);
         }
 
         /// <summary>Stores an item from the server, keeping whether it was read.</summary>
-        public void AddFeed(FeedItem item)
+        public void AddFeed(string FeedID, string Title, string Description, string Link, string Product, DateTime PubDate)
         {
             EssDb.Execute("INSERT OR IGNORE INTO Feed (FeedID, Title, Description, Link, Product, PubDate, IsRead) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, 0)",
-                item.FeedID, item.Title, item.Description, item.Link, item.Product, item.PubDate);
+                FeedID, Title, Description, Link, Product, PubDate);
         }
 
         public void MarkRead(string FeedID)

@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using SageCSSDK.Kernal;
 using SageCSSDK.Kernal.DataLayer.Netcash;
-using SageCSSDK.Kernal.NotifierFunc.Reminders;
+using static SageCSSDK.Kernal.NotifierFunc.Reminders;
+using DataUtil.DataUtils;
 
 namespace Notifier.UserControls
 {

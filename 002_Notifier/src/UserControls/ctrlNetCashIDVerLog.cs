@@ -7,7 +7,6 @@ namespace Notifier.UserControls
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid.Columns;
-    using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
     using SageCSSDK.Kernal;
     using SageCSSDK.Kernal.DataLayer.Netcash;
