@@ -265,6 +265,8 @@ namespace Notifier
                 pnlReminder.Location = new System.Drawing.Point(12, 264);
                 cboSnooze.Enabled = false;
             }
+            // Mono's ComboBox does not follow the position of a list that replaces its data source.
+            cboSnooze.SelectedIndex = bsSnooze.Position;
         }
 
         private void btnTest_Click(object sender, EventArgs e)

@@ -343,14 +343,16 @@ namespace DevExpress.XtraEditors
 
         void Bind()
         {
-            if (ReferenceEquals(DataSource, Properties.DataSource)) return;
             syncing = true;
-            if (watched != null) watched.ListChanged -= List_Changed;
-            DisplayMember = Properties.DisplayMember;
-            ValueMember = Properties.ValueMember;
-            DataSource = Properties.DataSource;
-            watched = Properties.DataSource as IBindingList;
-            if (watched != null) watched.ListChanged += List_Changed;
+            if (DisplayMember != (Properties.DisplayMember ?? "")) DisplayMember = Properties.DisplayMember;
+            if (ValueMember != (Properties.ValueMember ?? "")) ValueMember = Properties.ValueMember;
+            if (!ReferenceEquals(DataSource, Properties.DataSource))
+            {
+                if (watched != null) watched.ListChanged -= List_Changed;
+                DataSource = Properties.DataSource;
+                watched = Properties.DataSource as IBindingList;
+                if (watched != null) watched.ListChanged += List_Changed;
+            }
             syncing = false;
             Show(editValue);
         }

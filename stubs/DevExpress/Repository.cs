@@ -86,8 +86,9 @@ namespace DevExpress.XtraEditors.Repository
         object dataSource;
         public RepositoryItemLookUpEdit() { Columns = new LookUpColumnInfoCollection(); }
         public object DataSource { get { return dataSource; } set { dataSource = value; OnChanged(); } }
-        public string DisplayMember { get; set; }
-        public string ValueMember { get; set; }
+        string displayMember, valueMember;
+        public string DisplayMember { get { return displayMember; } set { displayMember = value; OnChanged(); } }
+        public string ValueMember { get { return valueMember; } set { valueMember = value; OnChanged(); } }
         public LookUpColumnInfoCollection Columns { get; private set; }
         public Size PopupFormMinSize { get; set; }
         public BestFitMode BestFitMode { get; set; }

@@ -45,7 +45,7 @@ namespace DevExpress.Utils
         internal void ApplyTo(Control control)
         {
             if (font != null) control.Font = font;
-            if (Options.UseBackColor || !backColor.IsEmpty) control.BackColor = backColor.IsEmpty ? control.BackColor : backColor;
+            if (!backColor.IsEmpty && backColor.A == 255) control.BackColor = backColor;
             if (!foreColor.IsEmpty) control.ForeColor = foreColor;
         }
     }

@@ -49,6 +49,12 @@ namespace SageCSSDK.Kernal.DataFunc
         static readonly object sync = new object();
         static string created;
 
+        /// <summary>DataUtil's calls that take no provider (such as ExecuteCommandDA) find this store's when none is set.</summary>
+        static EssDb()
+        {
+            SQLUtility.ProviderLocator += () => new SQLProvider { DBProviderFactory = VistaDBProviderFactory.Instance };
+        }
+
         /// <summary>The folder of ESSSync.vdb6.</summary>
         public static string DataFolder
         {
