@@ -130,6 +130,8 @@ namespace Notifier
 
 			RemindersCount();
 			this.Visible = false;
+			// Mono shows the form once Load returns, whatever Load set: hide it after the Show call.
+			this.BeginInvoke(new MethodInvoker(this.Hide));
 		}
 
 		private void RefreshRemindersInterface()
