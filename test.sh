@@ -6,8 +6,8 @@ dotnet build All.slnx -nologo -v q -clp:ErrorsOnly || exit 1
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 home=$(mktemp -d)
 log=$(mktemp)
-# A fresh HOME keeps the tests' registry, settings and data away from the user's own.
-HOME=$home MONO_EVENTLOG_TYPE=local:$home/eventlog xvfb-run -a mono "$runner" tests/bin/Debug/net48/Tests.dll -parallel none -noshadow | tee "$log"
+# A fresh HOME and machine registry keep the tests' registry, settings and data away from the user's own.
+HOME=$home MONO_REGISTRY_PATH=$home/machine-registry MONO_EVENTLOG_TYPE=local:$home/eventlog xvfb-run -a mono "$runner" tests/bin/Debug/net48/Tests.dll -parallel none -noshadow | tee "$log"
 code=$?
 summary=$(grep -E "Total: [0-9]+" "$log" | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")

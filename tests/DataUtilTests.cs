@@ -48,7 +48,7 @@ namespace Tests
         public string Secret { get; set; }
     }
 
-    [Collection("Database")]
+    [Collection("Registry")]
     public class SQLUtilityTests : IDisposable
     {
         readonly string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".vdb6");
@@ -124,7 +124,7 @@ namespace Tests
         }
     }
 
-    [Collection("Database")]
+    [Collection("Registry")]
     public class ProviderTests
     {
         [Fact]
