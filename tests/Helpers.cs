@@ -235,3 +235,20 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    /// <summary>
+    /// The tests share one registry, data folder and display, so they run one at a time. Mono aborts the web
+    /// connections' idle timers when the tests' domain unloads and can hang there: they are kept short and
+    /// left to end first.
+    /// </summary>
+    [Xunit.CollectionDefinition("Registry")]
+    public class RegistryCollection : Xunit.ICollectionFixture<QuietConnections> { }
+
+    public sealed class QuietConnections : IDisposable
+    {
+        public QuietConnections() { ServicePointManager.MaxServicePointIdleTime = 200; }
+        public void Dispose() { Thread.Sleep(1500); }
+    }
+}

@@ -59,17 +59,17 @@ namespace Notifier
             while (true)
             {
                 Settings settings = Settings.CurrentSettings;
-                if (settings.EnableFeedsUpdate)
+                try
                 {
-                    try
+                    if (settings.EnableFeedsUpdate)
                     {
                         DownloadFeeds(settings.RssRowFilter);
+                        BeginInvoke(new MethodInvoker(ShowFeeds));
                     }
-                    catch (Exception ex)
-                    {
-                        LibUtility.LogException(ex, "News", EventLogEntryType.Warning);
-                    }
-                    BeginInvoke(new MethodInvoker(ShowFeeds));
+                }
+                catch (Exception ex)
+                {
+                    LibUtility.LogException(ex, "News", EventLogEntryType.Warning);
                 }
                 Thread.Sleep(Math.Max(1, settings.PollFeedsInterval) * 60000);
             }

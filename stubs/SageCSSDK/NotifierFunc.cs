@@ -146,7 +146,7 @@ namespace SageCSSDK.Kernal.NotifierFunc
         public void RegisterForStartUp(AutoRunFor RunFor)
         {
             string key = RunFor == AutoRunFor.CurrentUser ? RunKey : RunKey.Replace("HKEY_CURRENT_USER", "HKEY_LOCAL_MACHINE");
-            Registry.SetValue(key, RunName, string.Format("\"{0}\"", System.Reflection.Assembly.GetEntryAssembly().Location));
+            Registry.SetValue(key, RunName, string.Format("\"{0}\"", System.Windows.Forms.Application.ExecutablePath));
         }
 
         public bool IsStartUpShellRegistered(AutoRunFor RunFor)
