@@ -217,7 +217,9 @@ namespace Tests
                 {
                     if (!f.Modal || handled.Contains(f) || !f.Visible) continue;
                     if (f.GetType().Name == "MessageBoxForm") seen.Add(MessageText(f));
-                    if (answer(f)) handled.Add(f);
+                    handled.Add(f);
+                    // The answer runs outside this tick, so a window it opens in turn is answered too.
+                    f.BeginInvoke((MethodInvoker)(() => { if (!answer(f)) handled.Remove(f); }));
                 }
             };
             timer.Start();

@@ -407,10 +407,18 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>A row the user picks becomes the edit value.</summary>
+        protected override void OnSelectionChangeCommitted(EventArgs e)
+        {
+            base.OnSelectionChangeCommitted(e);
+            if (SelectedIndex >= 0) EditValue = RowValue(SelectedIndex);
+        }
+
+        /// <summary>The list moving its current row does not change the edit value: the row holding it stays shown.</summary>
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            if (!syncing && SelectedIndex >= 0) EditValue = RowValue(SelectedIndex);
+            if (!syncing && SelectedIndex != ItemIndex) Show(editValue);
         }
 
         protected override void OnBindingContextChanged(EventArgs e)
