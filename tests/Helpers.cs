@@ -35,7 +35,12 @@ namespace Tests
         }
 
         /// <summary>Runs a .exe under mono; message boxes it opens are answered with Enter (xdotool) until it ends.</summary>
-        public static int Run(string exe, params string[] args)
+        public static int Run(string exe, params string[] args) { return Run(true, exe, args); }
+
+        /// <summary>Runs a .exe under mono that answers its own message boxes.</summary>
+        public static int RunAlone(string exe, params string[] args) { return Run(false, exe, args); }
+
+        static int Run(bool pressEnter, string exe, string[] args)
         {
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\""))) { UseShellExecute = false };
             using (Process p = Process.Start(start))
@@ -44,7 +49,8 @@ namespace Tests
                 while (!p.WaitForExit(700))
                 {
                     if (DateTime.Now > end) { p.Kill(); throw new TimeoutException(exe + " did not end"); }
-                    using (Process key = Process.Start(new ProcessStartInfo("xdotool", "key Return") { UseShellExecute = false, RedirectStandardError = true })) key.WaitForExit();
+                    if (pressEnter)
+                        using (Process key = Process.Start(new ProcessStartInfo("xdotool", "key Return") { UseShellExecute = false, RedirectStandardError = true })) key.WaitForExit();
                 }
                 return p.ExitCode;
             }

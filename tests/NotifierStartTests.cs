@@ -155,7 +155,7 @@ namespace Tests
             new SageCSSDK.Kernal.NotifierFunc.Notifier().RegisterForStartUp(SageCSSDK.Kernal.NotifierFunc.Notifier.AutoRunFor.CurrentUser);
             using (RegistryKey run = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true)) run.Flush();
 
-            Assert.Equal(0, Built.Run(Path.Combine(Built.Output("tests/NotifierHost"), "NotifierHost.exe"), "miDisable"));
+            Assert.Equal(0, Built.RunAlone(Path.Combine(Built.Output("tests/NotifierHost"), "NotifierHost.exe"), "miDisable"));
 
             Keys.Reload();
             Assert.Null(Registry.GetValue(Keys.Run, "Payroll Notification Service", null));
@@ -167,7 +167,7 @@ namespace Tests
         public void N10_ExitEndsTheProcessAndItsHttpService()
         {
             Tray.Register();
-            Assert.Equal(0, Built.Run(Path.Combine(Built.Output("tests/NotifierHost"), "NotifierHost.exe"), "miExit"));
+            Assert.Equal(0, Built.RunAlone(Path.Combine(Built.Output("tests/NotifierHost"), "NotifierHost.exe"), "miExit"));
             Keys.Reload();
             int port = int.Parse((string)Registry.GetValue(Keys.ConnectedServices, "HttpPort", null));
             Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", port));

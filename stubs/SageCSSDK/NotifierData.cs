@@ -40,7 +40,7 @@ namespace SageCSSDK.Kernal.DataLayer.NotifierFunc
         public short Complete { get; set; }
         public int ProductID { get; set; }
 
-        /// <summary>Time until the reminder shows: its due date, or the end of its snooze after the last showing.</summary>
+        /// <summary>Time until the reminder shows (whole seconds, rounded up): its due date, or the end of its snooze after the last showing.</summary>
         public TimeSpan RunsInNextTimeSpan
         {
             get
@@ -51,7 +51,7 @@ namespace SageCSSDK.Kernal.DataLayer.NotifierFunc
                     DateTime snoozed = LastReminded.AddMinutes(Snooze == null ? 0 : Snooze.Min);
                     if (snoozed > next) next = snoozed;
                 }
-                return next - DateTime.Now;
+                return TimeSpan.FromSeconds(Math.Ceiling((next - DateTime.Now).TotalSeconds));
             }
         }
 
