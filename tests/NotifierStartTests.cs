@@ -50,6 +50,11 @@ namespace Tests
             main.Dispose();
         }
 
+        /// <summary>The colour of an icon (each placeholder icon has its own), to tell which one the tray shows.</summary>
+        public static System.Drawing.Color Shade(System.Drawing.Icon icon) { return icon.ToBitmap().GetPixel(8, 8); }
+
+        public static System.Drawing.Color Shade(string resource) { return Shade(Reach.Get<System.Drawing.Icon>(Reach.NotifierType("Notifier.AllResources"), resource)); }
+
         public static Form Open(string typeName)
         {
             return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == typeName);
@@ -83,7 +88,7 @@ namespace Tests
                     Assert.True(icon.Visible);
                     Assert.Equal(new[] { "&Reminders (1)", "&Netcash Services", "&News (0)", "&Contact Us", "&Options", "&Disable", "&Exit" },
                         icon.ContextMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
-                    Assert.Same(Reach.Get<System.Drawing.Icon>(Reach.NotifierType("Notifier.AllResources"), "notifieron").GetType(), icon.Icon.GetType());
+                    Assert.Equal(Tray.Shade("notifieron"), Tray.Shade(icon.Icon));
                     Assert.True(Ui.PumpUntil(() => !main.Visible));
                 }
                 finally { Tray.Stop(main); }

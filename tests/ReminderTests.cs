@@ -152,7 +152,7 @@ namespace Tests
                     Assert.False(weekly.Dismissed);
                     Assert.Equal(DateTime.Now.AddMinutes(-5).AddDays(7).Date, weekly.DueDate.Date);
                     Assert.Equal("&Reminders (0)", menu.Text);
-                    Assert.Same(Reach.Get<System.Drawing.Icon>(Reach.NotifierType("Notifier.AllResources"), "notifier").GetType(), Reach.Get<NotifyIcon>(main, "notifyIcon").Icon.GetType());
+                    Assert.Equal(Tray.Shade("notifier"), Tray.Shade(Reach.Get<NotifyIcon>(main, "notifyIcon").Icon));
                 }
                 finally { Tray.Stop(main); }
             });

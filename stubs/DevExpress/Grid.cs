@@ -63,6 +63,8 @@ namespace DevExpress.XtraGrid
             EmbeddedNavigator = new GridEmbeddedNavigator();
             RepositoryItems = new List<RepositoryItem>();
             ViewCollection = new List<BaseView>();
+            Table.DataError += (s, e) => e.ThrowException = false;
+            Table.CellFormatting += Table_CellFormatting;
             Table.CellContentClick += (s, e) => { GridView view = MainView as GridView; if (view != null && e.RowIndex >= 0) view.CellClicked(e.RowIndex, e.ColumnIndex); };
         }
 
@@ -87,6 +89,25 @@ namespace DevExpress.XtraGrid
         public void BeginInit() { }
         public void EndInit() { Build(); }
 
+        /// <summary>A lookup column shows the DisplayMember of the lookup row whose ValueMember holds the cell's value.</summary>
+        void Table_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            GridColumn column = Table.Columns[e.ColumnIndex].Tag as GridColumn;
+            RepositoryItemLookUpEdit lookup = column == null ? null : column.ColumnEdit as RepositoryItemLookUpEdit;
+            System.Collections.IList rows = lookup == null ? null : ListBindingHelper.GetList(lookup.DataSource) as System.Collections.IList;
+            if (rows == null || e.Value == null) return;
+            foreach (object row in rows)
+            {
+                PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(row);
+                if (XtraEditors.EditValues.Same(properties[lookup.ValueMember].GetValue(row), e.Value))
+                {
+                    e.Value = Convert.ToString(properties[lookup.DisplayMember].GetValue(row));
+                    e.FormattingApplied = true;
+                    return;
+                }
+            }
+        }
+
         internal void Build()
         {
             GridView view = mainView as GridView;
@@ -95,10 +116,7 @@ namespace DevExpress.XtraGrid
             foreach (GridColumn column in view.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
             {
                 DataGridViewColumn shown;
-                RepositoryItemLookUpEdit lookup = column.ColumnEdit as RepositoryItemLookUpEdit;
-                if (lookup != null)
-                    shown = new DataGridViewComboBoxColumn { DataSource = lookup.DataSource, DisplayMember = lookup.DisplayMember, ValueMember = lookup.ValueMember, DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing };
-                else if (column.ColumnEdit is RepositoryItemHyperLinkEdit)
+                if (column.ColumnEdit is RepositoryItemHyperLinkEdit)
                     shown = new DataGridViewLinkColumn();
                 else
                     shown = new DataGridViewTextBoxColumn();

@@ -7,7 +7,7 @@ namespace SageCSSDK.Kernal.DataLayer.Netcash
 {
     public class NetCashAccountLog
     {
-        public enum LogType { BankDetailsVerify = 0, AccountCreation = 1 }
+        public enum LogType { BankDetailsVerify = 0, Account_Creation = 1 }
         public enum BankAccountType { Current = 1, Savings = 2, Transmission = 3 }
 
         public int AccountID { get; set; }
