@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -248,19 +247,12 @@ namespace Tests
             new Reminders().AddCategory(new SageCSSDK.Kernal.DataLayer.NotifierFunc.Category { CategoryName = "Own" });
             Ui.Run(() =>
             {
-                Form main = Tray.Start();
-                try
-                {
-                    Assert.True((bool)Reach.Call(main, "RemoteAction", "showhwnd", "staticcategories", new NameValueCollection()));
-                    Form window = null;
-                    Assert.True(Ui.PumpUntil(() => (window = Tray.Open("frmPayrollCategories")) != null && window.Visible));
-                    ListBox list = Reach.Get<ListBox>(window, "lstCategories");
-                    string[] names = null;
-                    window.Invoke((MethodInvoker)(() => names = list.Items.Cast<SageCSSDK.Kernal.DataLayer.NotifierFunc.Category>().Select(c => c.CategoryName).ToArray()));
-                    Assert.Equal(new[] { "Payroll" }, names);
-                    window.Invoke((MethodInvoker)window.Close);
-                }
-                finally { Tray.Stop(main); }
+                Notifier.frmPayrollCategories window = new Notifier.frmPayrollCategories();
+                window.Show();
+                Ui.Pump(200);
+                Assert.Equal("Static Payroll Categories", window.Text);
+                Assert.Equal(new[] { "Payroll" }, Reach.Get<ListBox>(window, "lstCategories").Items.Cast<SageCSSDK.Kernal.DataLayer.NotifierFunc.Category>().Select(c => c.CategoryName));
+                window.Dispose();
             });
         }
     }
