@@ -17,6 +17,8 @@ using SageCSSDK.Kernal.DataFunc;
 using SageCSSDK.Kernal.DataLayer.Netcash;
 using SageCSSDK.Kernal.NotifierFunc;
 
+[assembly: AssemblyVersion("1.0.0.0")]
+
 namespace SageCSSDK
 {
     public static class Globals
