@@ -61,6 +61,16 @@ namespace Notifier
             get { return bsReminders.Current as Reminder; }
         }
 
+        /// <summary>As the popup's delete does: a one-time reminder is dismissed, a recurring one moves to its next date.</summary>
+        private static void Dismiss(Reminder rmd)
+        {
+            rmd.LastReminded = DateTime.Now;
+            if (rmd.Occurrence == Reminders.OccurenceType.Once)
+                rmd.Dismissed = true;
+            else
+                frmMain.UpdateReminderDueInterval(ref rmd);
+        }
+
         private void btnAdd_Click(object sender, EventArgs e)
         {
             using (frmReminderAdd frmAdd = new frmReminderAdd())
@@ -76,11 +86,7 @@ namespace Notifier
         {
             Reminder rmd = Selected;
             if (rmd == null) return;
-            rmd.LastReminded = DateTime.Now;
-            if (rmd.Occurrence == Reminders.OccurenceType.Once)
-                rmd.Dismissed = true;
-            else
-                frmMain.UpdateReminderDueInterval(ref rmd);
+            Dismiss(rmd);
             reminders.UpdateReminder(rmd);
             ReminderDeleted?.Invoke(rmd);
             if (bsReminders.Contains(rmd)) bsReminders.Remove(rmd);
@@ -105,13 +111,7 @@ namespace Notifier
                 if (dr == DialogResult.Yes)
                     rmd.LastReminded = DateTime.Now;
                 else if (dr == DialogResult.No)
-                {
-                    rmd.LastReminded = DateTime.Now;
-                    if (rmd.Occurrence == Reminders.OccurenceType.Once)
-                        rmd.Dismissed = true;
-                    else
-                        frmMain.UpdateReminderDueInterval(ref rmd);
-                }
+                    Dismiss(rmd);
                 reminders.UpdateReminder(rmd);
                 ReminderChanged?.Invoke(rmd);
                 bsReminders.ResetBindings(false);
