@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using PopupNotifier;
 using SageCSSDK.Kernal.DataFunc;
 using SageCSSDK.Kernal.DataLayer.Netcash;
-using SageCSSDK.Kernal.Http;
 using Xunit;
 
 namespace Tests
@@ -124,10 +123,7 @@ namespace Tests
                 Ui.Run(() =>
                 {
                     Form main = Tray.Start();
-                    int port = HttpService.CreateNewLogonUserFreePort();
-                    HttpService.StartHttpService(port);
-                    HttpService.ProcessPathRequestDel handler = (context, segment) => (string)Reach.Call(main, "HttpService_ProcessPathRequest", context, segment);
-                    HttpService.ProcessPathRequest += handler;
+                    Tray.HttpJoin http = Tray.ServeHttp(main);
                     try
                     {
                         Assert.True(Ui.PumpUntil(() => Reach.Get<DateTime>(main, "LastFlexSync") > DateTime.Now));
@@ -139,8 +135,7 @@ namespace Tests
                     }
                     finally
                     {
-                        HttpService.ProcessPathRequest -= handler;
-                        HttpService.StopHttpService();
+                        http.Dispose();
                         Tray.Stop(main);
                     }
                 });

@@ -50,6 +50,28 @@ namespace Tests
             main.Dispose();
         }
 
+        /// <summary>Starts the local HTTP service and hands its requests to the tray program, as Program does; disposing stops it.</summary>
+        public static HttpJoin ServeHttp(Form main) { return new HttpJoin(main); }
+
+        public sealed class HttpJoin : IDisposable
+        {
+            public readonly int Port = HttpService.CreateNewLogonUserFreePort();
+            readonly HttpService.ProcessPathRequestDel handler;
+
+            public HttpJoin(Form main)
+            {
+                HttpService.StartHttpService(Port);
+                handler = (context, segment) => (string)Reach.Call(main, "HttpService_ProcessPathRequest", context, segment);
+                HttpService.ProcessPathRequest += handler;
+            }
+
+            public void Dispose()
+            {
+                HttpService.ProcessPathRequest -= handler;
+                HttpService.StopHttpService();
+            }
+        }
+
         /// <summary>The colour of an icon (each placeholder icon has its own), to tell which one the tray shows.</summary>
         public static System.Drawing.Color Shade(System.Drawing.Icon icon) { return icon.ToBitmap().GetPixel(8, 8); }
 
@@ -111,10 +133,8 @@ namespace Tests
             Ui.Run(() =>
             {
                 Form main = Tray.Start();
-                int port = HttpService.CreateNewLogonUserFreePort();
-                HttpService.StartHttpService(port);
-                HttpService.ProcessPathRequestDel handler = (context, segment) => (string)Reach.Call(main, "HttpService_ProcessPathRequest", context, segment);
-                HttpService.ProcessPathRequest += handler;
+                Tray.HttpJoin http = Tray.ServeHttp(main);
+                int port = http.Port;
                 Func<string, string> ask = query =>
                 {
                     Task<string> answer = Task.Run(() => new WebClient().DownloadString(string.Format("http://127.0.0.1:{0}/{1}", port, query)));
@@ -146,8 +166,7 @@ namespace Tests
                 }
                 finally
                 {
-                    HttpService.ProcessPathRequest -= handler;
-                    HttpService.StopHttpService();
+                    http.Dispose();
                     Tray.Stop(main);
                 }
             });
