@@ -82,7 +82,7 @@ namespace Tests
             return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == typeName);
         }
 
-        public static Reminder AddReminder(string subject, DateTime due, Reminders.OccurenceType occurrence = Reminders.OccurenceType.Once, Reminders.Priority priority = Reminders.Priority.Normal)
+        public static Reminder AddReminder(string subject, DateTime due, Reminders.OccurenceType occurrence = Reminders.OccurenceType.One_Time, Reminders.Priority priority = Reminders.Priority.Normal)
         {
             Reminder rmd = new Reminder { CategoryID = "1", SnoozeID = "2", Subject = subject, Description = subject, DueDate = due, StartDate = due.Date,
                 EndDate = due.Date.AddMonths(6).AddSeconds(-1), Occurrence = occurrence, Priority = priority };
@@ -249,7 +249,7 @@ namespace Tests
             Reminder last = Moved(Reminders.OccurenceType.Weekly, today, DateTime.Today);
             Assert.Equal(today, last.DueDate);
             Assert.True(last.Dismissed);
-            Reminder once = Moved(Reminders.OccurenceType.Once, today, end);
+            Reminder once = Moved(Reminders.OccurenceType.One_Time, today, end);
             Assert.True(once.Dismissed);
             Assert.Equal(today, once.DueDate);
         }

@@ -30,6 +30,14 @@ namespace Tests
             return Ui.Answering(answer ?? Ui.MessageBoxOk, () => Reach.Call(form, handler, form, EventArgs.Empty));
         }
 
+        /// <summary>Picks a row from a lookup's list as Mono does for a mouse pick: the selection moves, then it is committed.</summary>
+        static void Pick(LookUpEdit lookup, string text)
+        {
+            lookup.SelectedIndex = lookup.Items.Cast<object>().Select(lookup.GetItemText).ToList().IndexOf(text);
+            Reach.Call(lookup, "OnSelectionChangeCommitted", EventArgs.Empty);
+            Ui.Pump(100);
+        }
+
         [Fact]
         public void N2_AddReminderChecksEachFieldAndSavesTheDueDatesItBuilds()
         {
@@ -52,8 +60,13 @@ namespace Tests
                 Assert.Equal(new[] { "Please enter the Description." }, Click(add, "btnSave_Click"));
                 Reach.Get<TextBox>(add, "txtDescription").Text = "Run the payroll";
 
-                occurrence.EditValue = Reminders.OccurenceType.Weekly;
+                Assert.Equal(new[] { "One Time", "Daily", "Weekly", "Monthly", "Annually" }, occurrence.Items.Cast<object>().Select(occurrence.GetItemText));
+                Pick(occurrence, "Weekly");
                 Assert.True(Reach.Get<Panel>(add, "pnlOccurrence").Visible);
+                LookUpEdit priority = Reach.Get<LookUpEdit>(add, "luePriority");
+                priority.Focus();
+                Reach.Call(priority, "OnKeyDown", new KeyEventArgs(System.Windows.Forms.Keys.End));
+                Ui.Pump(100);
                 Assert.Equal(new[] { "Please enter the Start Date." }, Click(add, "btnSave_Click"));
                 start.DateTime = DateTime.Today.AddDays(7);
                 Assert.Equal(new[] { "Please enter the End Date." }, Click(add, "btnSave_Click"));
@@ -66,12 +79,13 @@ namespace Tests
                 Assert.Equal(DateTime.Today.AddDays(7).AddHours(8).AddMinutes(30), weekly.DueDate);
                 Assert.Equal(DateTime.Today.AddDays(60).AddHours(23).AddMinutes(59).AddSeconds(59), weekly.EndDate);
                 Assert.Equal(Reminders.OccurenceType.Weekly, weekly.Occurrence);
+                Assert.Equal(Reminders.Priority.High, weekly.Priority);
                 Assert.Equal("1", weekly.SnoozeID);
 
-                occurrence.EditValue = Reminders.OccurenceType.One_Time;
+                Pick(occurrence, "One Time");
                 Assert.False(Reach.Get<Panel>(add, "pnlOccurrence").Visible);
                 Reach.Get<TextBox>(add, "txtSubject").Text = "Once";
-                due.EditValue = null;
+                due.Checked = false;
                 Assert.Equal(new[] { "Please enter the Due Date." }, Click(add, "btnSave_Click"));
                 due.DateTime = DateTime.Today.AddDays(2);
                 time.Time = DateTime.Today.AddHours(14);
@@ -102,6 +116,7 @@ namespace Tests
                 ComboBox category = Reach.Get<ComboBox>(add, "cboCategory");
                 Click(add, "btnAddCategory_Click", name("Tax"));
                 Assert.Contains("Tax", category.Items.Cast<Category>().Select(c => c.CategoryName));
+                Assert.Same(Reach.Get<BindingSource>(add, "bsCategories").Current, category.SelectedItem);
 
                 category.SelectedIndex = category.Items.Cast<Category>().ToList().FindIndex(c => c.CategoryName == "Tax");
                 Assert.True(Reach.Get<Button>(add, "btnEditCategory").Enabled);
@@ -284,8 +299,13 @@ namespace Tests
                     Assert.Equal("&Reminders (1)", menu.Text);
                     Assert.True(Stored("first").Dismissed);
 
-                    Ui.Answering(PopupAnswers(DialogResult.OK, f => Type(f, "second, edited")), () => Reach.Get<SimpleButton>(window, "btnEdit").PerformClick());
+                    Action<DialogResult, string> edit = (answer, subject) =>
+                        Ui.Answering(PopupAnswers(answer, f => Type(f, subject)), () => Reach.Get<SimpleButton>(window, "btnEdit").PerformClick());
+                    edit(DialogResult.OK, "second, edited");
                     Assert.Equal("second, edited", Stored("second, edited").Subject);
+                    edit(DialogResult.Cancel, "cancelled");
+                    Assert.Equal("second, edited", window.bsReminders.Cast<Reminder>().Single().Subject);
+                    Assert.Null(Stored("cancelled"));
 
                     Ui.Answering(f =>
                     {
@@ -300,6 +320,13 @@ namespace Tests
                     }, () => Reach.Get<SimpleButton>(window, "btnAdd").PerformClick());
                     Assert.Equal(new[] { "second, edited", "third" }, window.bsReminders.Cast<Reminder>().Select(r => r.Subject).OrderBy(s => s));
                     Assert.Equal("&Reminders (2)", menu.Text);
+
+                    window.bsReminders.Position = window.bsReminders.IndexOf(window.bsReminders.Cast<Reminder>().First(r => r.Subject == "second, edited"));
+                    edit(DialogResult.No, "not stored");
+                    Assert.Equal("third", window.bsReminders.Cast<Reminder>().Single().Subject);
+                    Assert.True(Stored("second, edited").Dismissed);
+                    Assert.Null(Stored("not stored"));
+                    Assert.Equal("&Reminders (1)", menu.Text);
                     window.Dispose();
                 }
                 finally { Tray.Stop(main); }
@@ -320,7 +347,11 @@ namespace Tests
                     Reminder dismissed = new Reminder { ReminderID = "a", DueDate = DateTime.Now.AddHours(-1), Dismissed = true, Snooze = none };
                     Reminder later = new Reminder { ReminderID = "b", DueDate = DateTime.Now.AddHours(1), Snooze = none };
                     Reminder due = new Reminder { ReminderID = "c", DueDate = DateTime.Now.AddMinutes(-1), Snooze = none };
-                    List<Reminder> list = new List<Reminder> { later, dismissed };
+                    Reminder soon = new Reminder { ReminderID = "d", DueDate = DateTime.Now.AddSeconds(30), Snooze = none };
+                    List<Reminder> list = new List<Reminder> { soon };
+                    Reach.Set(main, "lstDueRmd", list);
+                    Assert.Null(Reach.Call(main, "GetNextDueReminder", list));
+                    list = new List<Reminder> { later, dismissed };
                     Reach.Set(main, "lstDueRmd", list);
                     Assert.Null(Reach.Call(main, "GetNextDueReminder", list));
                     list.Remove(dismissed);

@@ -486,7 +486,7 @@ namespace Notifier
 		{
 			// Once reminders are left unchanged. Repeating ones move forward one period only when
 			// the current due date is today or earlier and the next date does not pass EndDate.
-			if (rmd.Occurrence != Reminders.OccurenceType.Once)
+			if (rmd.Occurrence != Reminders.OccurenceType.One_Time)
 			{
 				DateTime tmpDT = DateTime.MinValue;
 				switch (rmd.Occurrence)
@@ -567,7 +567,7 @@ namespace Notifier
 					rmd = bkpRmd;
 					// popup again in interval time later
 					rmd.LastReminded = DateTime.Now;
-					if (rmd.Occurrence == Reminders.OccurenceType.Once)
+					if (rmd.Occurrence == Reminders.OccurenceType.One_Time)
 						rmd.Dismissed = true;
 					else
 						UpdateReminderDueInterval(ref rmd);
@@ -756,7 +756,7 @@ namespace Notifier
 			Reminder rmd = (Reminder)Tag;
 			popupNotifier.ClosePopUp();
 			rmd.LastReminded = DateTime.Now;
-			if (rmd.Occurrence == Reminders.OccurenceType.Once)
+			if (rmd.Occurrence == Reminders.OccurenceType.One_Time)
 				rmd.Dismissed = true;
 			else
 				UpdateReminderDueInterval(ref rmd);

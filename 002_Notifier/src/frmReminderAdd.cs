@@ -45,7 +45,13 @@ namespace Notifier
         private void frmTest_Load(object sender, EventArgs e)
         {
             bsCategories.DataSource = new List<Category>(reminders.GetAllReminderCategories());
-            CategoriesChanged += () => bsCategories.DataSource = new List<Category>(reminders.GetAllReminderCategories());
+            // Mono's ComboBox does not follow the position of a list that replaces its data source.
+            cboCategory.SelectedIndex = bsCategories.Position;
+            CategoriesChanged += () =>
+            {
+                bsCategories.DataSource = new List<Category>(reminders.GetAllReminderCategories());
+                cboCategory.SelectedIndex = bsCategories.Position;
+            };
             Snoozes = reminders.GetAllReminderSnoozes();
             // Each lookup binds to value/name pairs built from the enum type of the argument
             // passed here. Only that argument's type matters, not its value.

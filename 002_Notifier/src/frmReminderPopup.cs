@@ -33,7 +33,7 @@ namespace Notifier
             lblRunsIn.Text = string.Format("{0}Days, {1}Hours, {2}Min", Math.Truncate(td.TotalDays),td.Hours,td.Minutes);
             ShowReminder(reminder.Occurrence);
 
-            if (reminder.Occurrence == Reminders.OccurenceType.Reminder)
+            if (reminder.Occurrence == Reminders.OccurenceType.One_Time)
             {
                 //Hide the first Snooze option for Reminders
                 bsSnooze.RemoveAt(0);
@@ -66,7 +66,7 @@ namespace Notifier
             // lookup rows. The same holds for bsOccurence below.
             reminder.Snooze = (Snooze) bsSnooze[lueSnooze.ItemIndex];
 
-            if ((Reminders.OccurenceType)((Reminders.EnumClass) bsOccurence[lueOccurrence.ItemIndex]).Value != Reminders.OccurenceType.Reminder)
+            if ((Reminders.OccurenceType)((Reminders.EnumClass) bsOccurence[lueOccurrence.ItemIndex]).Value != Reminders.OccurenceType.One_Time)
             {
                 // Both pickers still hold their time parts here, so two dates on the same day can
                 // fail this check if the start carries a later time.
@@ -119,7 +119,7 @@ namespace Notifier
         {
             var reminder = (Reminder)bsReminder.DataSource;
 
-            if (cccurrence == Reminders.OccurenceType.Reminder)
+            if (cccurrence == Reminders.OccurenceType.One_Time)
             {
                 pnlOccurrence.Visible = false;
                 pnlReminder.Location = new Point(10, 202);

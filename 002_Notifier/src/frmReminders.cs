@@ -65,7 +65,7 @@ namespace Notifier
         private static void Dismiss(Reminder rmd)
         {
             rmd.LastReminded = DateTime.Now;
-            if (rmd.Occurrence == Reminders.OccurenceType.Once)
+            if (rmd.Occurrence == Reminders.OccurenceType.One_Time)
                 rmd.Dismissed = true;
             else
                 frmMain.UpdateReminderDueInterval(ref rmd);
@@ -93,13 +93,18 @@ namespace Notifier
             bsReminders.ResetBindings(false);
         }
 
+        /// <summary>
+        /// As the popup's Edit in frmMain: the dialog edits a copy; Cancel changes nothing, Yes keeps only the chosen
+        /// snooze, No dismisses or moves the reminder as it was, OK keeps the edits.
+        /// </summary>
         private void btnEdit_Click(object sender, EventArgs e)
         {
             Reminder rmd = Selected;
             if (rmd == null) return;
+            Reminder edited = (Reminder)rmd.Clone();
             using (frmReminderPopup frmEdit = new frmReminderPopup())
             {
-                frmEdit.bsReminder.DataSource = rmd;
+                frmEdit.bsReminder.DataSource = edited;
                 frmEdit.bsStatus.DataSource = DataUtility.GetEnumValuesAndNames<Reminders.EnumClass>(new Reminders.Status());
                 frmEdit.bsPriority.DataSource = DataUtility.GetEnumValuesAndNames<Reminders.EnumClass>(new Reminders.Priority());
                 frmEdit.bsOccurence.DataSource = DataUtility.GetEnumValuesAndNames<Reminders.EnumClass>(new Reminders.OccurenceType());
@@ -109,11 +114,25 @@ namespace Notifier
                 if (dr == DialogResult.Cancel)
                     return;
                 if (dr == DialogResult.Yes)
-                    rmd.LastReminded = DateTime.Now;
+                {
+                    rmd.Snooze = edited.Snooze;
+                    rmd.SnoozeID = edited.Snooze.SnoozeID;
+                    rmd.Dismissed = false;
+                    if (rmd.DueDate < DateTime.Now)
+                        rmd.LastReminded = DateTime.Now;
+                }
                 else if (dr == DialogResult.No)
                     Dismiss(rmd);
+                else
+                {
+                    edited.LastReminded = DateTime.MinValue;
+                    if (GetReminderHash(edited) != GetReminderHash(rmd))
+                        edited.Dismissed = false;
+                    bsReminders[bsReminders.IndexOf(rmd)] = rmd = edited;
+                }
                 reminders.UpdateReminder(rmd);
                 ReminderChanged?.Invoke(rmd);
+                if (rmd.Dismissed && bsReminders.Contains(rmd)) bsReminders.Remove(rmd);
                 bsReminders.ResetBindings(false);
             }
         }

@@ -248,15 +248,18 @@ namespace DevExpress.XtraEditors
         public RepositoryItemDateEdit Properties { get; private set; }
         public event EventHandler EditValueChanged;
 
+        /// <summary>The date held, none while the box is unticked (Mono raises no ValueChanged when a user unticks it).</summary>
+        DateTime? Held { get { return Checked ? value ?? Value : (DateTime?)null; } }
+
         public object EditValue
         {
-            get { return value; }
+            get { return Held; }
             set { Set(value == null || value == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(value)); }
         }
 
         public DateTime DateTime
         {
-            get { return value ?? DateTime.MinValue; }
+            get { return Held ?? DateTime.MinValue; }
             set { Set(value); }
         }
 
@@ -407,18 +410,38 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        /// <summary>A row the user picks becomes the edit value.</summary>
+        /// <summary>A row the user picks becomes the edit value: from the list, or (Mono commits neither) by the keys or the wheel.</summary>
         protected override void OnSelectionChangeCommitted(EventArgs e)
         {
             base.OnSelectionChangeCommitted(e);
+            Commit();
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            Commit();
+        }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            base.OnMouseWheel(e);
+            Commit();
+        }
+
+        void Commit()
+        {
             if (SelectedIndex >= 0) EditValue = RowValue(SelectedIndex);
         }
 
-        /// <summary>The list moving its current row does not change the edit value: the row holding it stays shown.</summary>
+        /// <summary>
+        /// The list moving its current row does not change the edit value: the row holding it is shown again,
+        /// once a user's pick (which Mono commits after this event) has had its turn.
+        /// </summary>
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            if (!syncing && SelectedIndex != ItemIndex) Show(editValue);
+            if (!syncing && SelectedIndex != ItemIndex) BeginInvokeShow();
         }
 
         protected override void OnBindingContextChanged(EventArgs e)

@@ -55,9 +55,10 @@ namespace SageCSSDK.Kernal.DataLayer.NotifierFunc
             }
         }
 
+        /// <summary>Whole minutes until the reminder shows, rounded up: 0 once it is due.</summary>
         public int RunsInNextMinutes
         {
-            get { return (int)RunsInNextTimeSpan.TotalMinutes; }
+            get { return (int)Math.Ceiling(RunsInNextTimeSpan.TotalMinutes); }
         }
 
         public object Clone()

@@ -17,7 +17,7 @@ namespace SageCSSDK.Kernal.NotifierFunc
     {
         public enum Status { Uncomplete = 0, In_Progress = 1, Complete = 2 }
         public enum Priority { Default = 0, Low = 1, Normal = 2, High = 3 }
-        public enum OccurenceType { Once = 0, One_Time = 0, Reminder = 0, Daily = 1, Weekly = 2, Monthly = 3, Annually = 4 }
+        public enum OccurenceType { One_Time = 0, Daily = 1, Weekly = 2, Monthly = 3, Annually = 4 }
 
         public class EnumClass
         {
