@@ -143,6 +143,7 @@ namespace Tests
             Tray.Register();
             Tray.AddReminder("Pay PAYE", DateTime.Now.AddMinutes(-5));
             Tray.AddReminder("Weekly backup", DateTime.Now.AddMinutes(-5), Reminders.OccurenceType.Weekly);
+            Tray.AddReminder("Closed from outside", DateTime.Now.AddMinutes(-10));
             Ui.Run(() =>
             {
                 Form main = Tray.Start();
@@ -150,7 +151,13 @@ namespace Tests
                 {
                     PopupNotifierCtrl popup = Reach.Get<PopupNotifierCtrl>(main, "popupNotifier");
                     ToolStripMenuItem menu = Reach.Get<ToolStripMenuItem>(main, "miReminders");
-                    Assert.Equal("&Reminders (2)", menu.Text);
+                    Assert.Equal("&Reminders (3)", menu.Text);
+                    // The earliest shows first; the window manager's close leaves the way free for the next.
+                    Assert.True(Ui.PumpUntil(() => popup.IsVisible, 20000));
+                    Reminder closed = (Reminder)popup.Tag;
+                    Assert.Equal("Closed from outside", closed.Subject);
+                    popup.Window.Close();
+                    Assert.False(popup.IsVisible);
                     for (int shown = 0; shown < 2; shown++)
                     {
                         Assert.True(Ui.PumpUntil(() => popup.IsVisible, 20000));
@@ -159,9 +166,12 @@ namespace Tests
                         Assert.Equal(rmd.Subject, popup.ContentText);
                         Assert.Equal(" Due: " + rmd.DueDate, popup.FooterText);
                         Assert.NotNull(popup.Window);
+                        Assert.NotEqual(closed.ReminderID, rmd.ReminderID);
                         Reach.Call(main, "popupNotifier_DeleteClick", rmd);
                         Assert.False(popup.IsVisible);
                     }
+                    Assert.Equal("&Reminders (1)", menu.Text);
+                    Reach.Call(main, "popupNotifier_DeleteClick", closed);
                     Assert.True(Stored("Pay PAYE").Dismissed);
                     Reminder weekly = Stored("Weekly backup");
                     Assert.False(weekly.Dismissed);

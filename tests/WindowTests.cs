@@ -45,7 +45,10 @@ namespace Tests
                         Form rss = Reach.Get<Form>(main, "frmRssC");
                         ListView items = Reach.Get<ListView>(rss, "lvFeeds");
                         Assert.Equal(new[] { "Filing season", "Tax tables" }, items.Items.Cast<ListViewItem>().Select(i => i.Text));
-                        Assert.NotNull(Reach.Get<Notifier.ucLoading>(rss, "ucLoad").PicImage);
+                        Notifier.ucLoading loading = Reach.Get<Notifier.ucLoading>(rss, "ucLoad");
+                        Assert.NotNull(loading.PicImage);
+                        Assert.True(Ui.PumpUntil(() => !loading.Visible));
+                        Assert.Equal("Please Wait Loading... 100%", Reach.Get<Control>(loading, "labelControl1").Text);
 
                         Reach.Call(rss, "ReadItem", items.Items[0].Tag);
                         Assert.Equal("&News (1)", news.Text);

@@ -82,6 +82,8 @@ namespace PopupNotifier
 
             f.Controls.AddRange(new Control[] { picture, content, edit, delete, web, footer, header });
             if (OptionsMenu != null) f.ContextMenuStrip = OptionsMenu;
+            // A window closed by any means (the window manager's close too) is forgotten, as ClosePopUp does.
+            f.FormClosed += (s, e) => { if (window == f) { window = null; IsVisible = false; } };
             window = f;
             IsVisible = true;
             f.Show();

@@ -9,9 +9,9 @@ namespace Notifier
     /// <summary>The proxy settings every server call uses (an empty address means no proxy).</summary>
     public class frmProxy : XtraForm
     {
-        internal readonly TextEdit txtAddress = new TextEdit { Location = new Point(110, 12), Width = 220 };
-        internal readonly TextEdit txtUser = new TextEdit { Location = new Point(110, 40), Width = 220 };
-        internal readonly TextEdit txtPassword = new TextEdit { Location = new Point(110, 68), Width = 220, UseSystemPasswordChar = true };
+        internal readonly TextEdit txtAddress = new TextEdit { Location = new Point(130, 12), Width = 200 };
+        internal readonly TextEdit txtUser = new TextEdit { Location = new Point(130, 40), Width = 200 };
+        internal readonly TextEdit txtPassword = new TextEdit { Location = new Point(130, 68), Width = 200, UseSystemPasswordChar = true };
         internal readonly SimpleButton btnOk = new SimpleButton { Text = "OK", Location = new Point(174, 100) };
         internal readonly SimpleButton btnCancel = new SimpleButton { Text = "Cancel", Location = new Point(255, 100), DialogResult = DialogResult.Cancel };
 

@@ -28,7 +28,7 @@ namespace Notifier
         public Thread thSync;
 
         internal readonly ListView lvFeeds = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, MultiSelect = false };
-        internal readonly ucLoading ucLoad = new ucLoading { Visible = false };
+        internal readonly ucLoading ucLoad = new ucLoading { Visible = false, Dock = DockStyle.Top };
         private readonly Feeds feeds = new Feeds();
 
         public frmRss()
@@ -40,8 +40,9 @@ namespace Notifier
             lvFeeds.Columns.Add("Date", 160);
             lvFeeds.ItemActivate += (s, e) => { if (lvFeeds.SelectedItems.Count > 0) ReadItem((Feed)lvFeeds.SelectedItems[0].Tag); };
             ucLoad.PicImage = AllResources.RSS_32;
-            Controls.Add(ucLoad);
+            // The list docks last, below the loading control while it shows.
             Controls.Add(lvFeeds);
+            Controls.Add(ucLoad);
             Load += (s, e) => { ShowFeeds(); StartSync(); };
             FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Hide(); } };
         }
@@ -78,15 +79,23 @@ namespace Notifier
         /// <summary>Asks the server for its news (tab-separated: id, title, description, link, product, date) and stores the items the filter keeps.</summary>
         internal void DownloadFeeds(string RowFilter)
         {
-            BeginInvoke(new MethodInvoker(() => { ucLoad.PercentChanged(0); ucLoad.Location = new Point((ClientSize.Width - ucLoad.Width) / 2, (ClientSize.Height - ucLoad.Height) / 2); ucLoad.Visible = true; ucLoad.BringToFront(); }));
+            BeginInvoke(new MethodInvoker(() => { ucLoad.PercentChanged(0); ucLoad.Visible = true; }));
             try
             {
                 string answer;
                 using (WebClient client = Communication.CreateNewWebClient())
+                using (ManualResetEvent done = new ManualResetEvent(false))
                 {
+                    // The download's events come on pool threads while this thread waits for its end.
+                    DownloadDataCompletedEventArgs result = null;
                     client.Headers.Add("reqtype", "news");
-                    client.UploadProgressChanged += (s, e) => BeginInvoke(new MethodInvoker(() => ucLoad.PercentChanged(e.ProgressPercentage)));
-                    answer = Encoding.UTF8.GetString(client.UploadData(Globals.ServerUrl, "POST", new byte[0]));
+                    client.DownloadProgressChanged += (s, e) => BeginInvoke(new MethodInvoker(() => ucLoad.PercentChanged(e.ProgressPercentage)));
+                    client.DownloadDataCompleted += (s, e) => { result = e; done.Set(); };
+                    client.DownloadDataAsync(new Uri(Globals.ServerUrl));
+                    done.WaitOne();
+                    if (result.Error != null)
+                        throw result.Error;
+                    answer = Encoding.UTF8.GetString(result.Result);
                 }
                 foreach (string line in answer.Split('\n'))
                 {

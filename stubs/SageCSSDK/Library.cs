@@ -55,9 +55,13 @@ namespace SageCSSDK
             return new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator);
         }
 
+        /// <summary>
+        /// No elevation prompt is to be had here (Mono ignores the runas verb and would start the program unelevated):
+        /// nothing is started, and it fails as a declined prompt does.
+        /// </summary>
         public static void RunElevated(string FileName, string Arguments)
         {
-            Process.Start(new ProcessStartInfo(FileName, Arguments) { Verb = "runas", UseShellExecute = true });
+            throw new System.ComponentModel.Win32Exception(1223, "The operation was canceled by the user");
         }
 
         public static bool CanLoadAssembly(string FullName)

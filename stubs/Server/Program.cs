@@ -1,5 +1,5 @@
 // Stand-in for the vendor's web service (not to be had here): an HttpListener on 127.0.0.1 that
-// answers the connected-services library's POSTs by their reqtype header, from files in its data
+// answers the connected-services library's requests by their reqtype header, from files in its data
 // folder. Usage: Server.exe <port> <data folder>
 //   testpost                     the posted body, echoed
 //   applicationsurvey|salarysurvey|appstats
