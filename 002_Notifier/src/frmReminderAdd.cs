@@ -31,6 +31,8 @@ namespace Notifier
         {
             InitializeComponent();
             this.Icon = AllResources.notifier;
+            // Mono's ComboBox does not follow the position of a list that replaces its data source.
+            bsCategories.DataSourceChanged += (s, e) => cboCategory.SelectedIndex = bsCategories.Position;
         }
         
         /// <summary>
@@ -45,13 +47,7 @@ namespace Notifier
         private void frmTest_Load(object sender, EventArgs e)
         {
             bsCategories.DataSource = new List<Category>(reminders.GetAllReminderCategories());
-            // Mono's ComboBox does not follow the position of a list that replaces its data source.
-            cboCategory.SelectedIndex = bsCategories.Position;
-            CategoriesChanged += () =>
-            {
-                bsCategories.DataSource = new List<Category>(reminders.GetAllReminderCategories());
-                cboCategory.SelectedIndex = bsCategories.Position;
-            };
+            CategoriesChanged += () => bsCategories.DataSource = new List<Category>(reminders.GetAllReminderCategories());
             Snoozes = reminders.GetAllReminderSnoozes();
             // Each lookup binds to value/name pairs built from the enum type of the argument
             // passed here. Only that argument's type matters, not its value.
