@@ -110,6 +110,15 @@ namespace Tests
             // CloseConn true commits the transaction it was given.
             Assert.Equal(1L, SQLUtility.ExecuteCommandScaler(conn, trans, "SELECT COUNT(*) FROM Item", true));
             Assert.Equal(ConnectionState.Closed, conn.State);
+            // A failed query with CloseConn true commits nothing.
+            conn.Open();
+            trans = conn.BeginTransaction();
+            SQLUtility.ExecuteCommand(conn, trans, "INSERT INTO Item (Name, Price) VALUES ('lost', 4)", false);
+            Assert.ThrowsAny<DbException>(() => SQLUtility.ExecuteCommandScaler(conn, trans, "SELECT COUNT(*) FROM Missing", true));
+            conn.Open();
+            trans = conn.BeginTransaction();
+            SQLUtility.ExecuteCommand(conn, trans, "INSERT INTO Item (Name, Price) VALUES ('lost', 4)", false);
+            Assert.ThrowsAny<DbException>(() => SQLUtility.ExecuteCommandScaler(conn, trans, "SELECT COUNT(*) FROM Missing WHERE Name = @Name AND Price = @Price", Pars("x", 1), true));
             List<Item> left = SQLUtility.ExecuteReaderReturns<Item>(conn, null, "SELECT * FROM Item", null, true);
             Assert.Equal("kept", Assert.Single(left).Name);
         }
@@ -273,6 +282,9 @@ namespace Tests
             Assert.Equal(6L, into.Maybe);
             Assert.Equal("keep", into.Secret);
             Assert.Equal("5", DataUtility.CopyObject<Item>(new { Name = 5 }).Name);
+            Assert.Null(DataUtility.CopyObject<Item>(new { Name = (int?)null }).Name);
+            DataUtility.CopyObjectProperties(new { Secret = (int?)null }, into);
+            Assert.Null(into.Secret);
         }
 
         [Fact]
@@ -283,6 +295,7 @@ namespace Tests
             Assert.Equal(2, list[1].Value);
 
             Assert.IsType<SQLProvider>(DataUtility.GetFirstSubClass<SQLProvider>(typeof(SQLProvider).Assembly, false));
+            Assert.IsType<SQLProvider>(DataUtility.GetFirstSubClass<IDbProvider>(typeof(IDbProvider).Assembly, true));
             Assert.Null(DataUtility.GetFirstSubClass<Uri>(typeof(SQLProvider).Assembly, true));
         }
     }

@@ -176,10 +176,12 @@ namespace DataUtil.DataUtils
             Type retType = null;
 
             // Returns the first match in assembly order. The assignability test also matches
-            // ClassType itself and interface implementations, so the result can be ClassType or an
-            // abstract type, and creating an instance of that would fail.
+            // ClassType itself and interface implementations; abstract types and interfaces are
+            // skipped, as no instance of them can be created.
             foreach (Type type in ass.GetTypes())
             {
+                if (type.IsAbstract) continue;
+
                 if (type.IsSubclassOf(typeClassType))
                 {
                     retType = type;
@@ -245,8 +247,8 @@ namespace DataUtil.DataUtils
                     if (IgnoreNames == null
                         || !IgnoreNames.ToList().Contains(tempProperty.Name))
                     {
-                        // When the types differ, a string target gets ToString() of the value, and
-                        // a null source value then throws. Other targets go through
+                        // When the types differ, a string target gets ToString() of the value, or
+                        // null for a null source value. Other targets go through
                         // Convert.ChangeType, which requires IConvertible values.
                         if (tempProperty.PropertyType != property.PropertyType)
                         {
@@ -254,7 +256,7 @@ namespace DataUtil.DataUtils
 
                             if (tempProperty.PropertyType == typeof(string))
                             {
-                                objVal = property.GetValue(sourceObject, null).ToString();
+                                objVal = property.GetValue(sourceObject, null)?.ToString();
                             }
                             else if (tempProperty.PropertyType.IsGenericType
                             && tempProperty.PropertyType.GetGenericTypeDefinition().Equals(typeof(Nullable<>)))
@@ -314,7 +316,7 @@ namespace DataUtil.DataUtils
 
                             if (tempProperty.PropertyType == typeof(string))
                             {
-                                objVal = property.GetValue(sourceObject, null).ToString();
+                                objVal = property.GetValue(sourceObject, null)?.ToString();
                             }
                             else if (tempProperty.PropertyType.IsGenericType
                             && tempProperty.PropertyType.GetGenericTypeDefinition().Equals(typeof(Nullable<>)))

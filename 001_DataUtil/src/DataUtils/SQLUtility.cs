@@ -319,7 +319,11 @@ namespace DataUtil.DataUtils
                 if (conn.State == ConnectionState.Closed)
                     conn.Open();
 
-                return cmd.ExecuteScalar();
+                // With CloseConn true a successful query also commits trans; a failed one leaves it
+                // uncommitted, and closing the connection rolls it back.
+                object val = cmd.ExecuteScalar();
+                if (CloseConn) trans.Commit();
+                return val;
             }
             catch
             {
@@ -329,10 +333,6 @@ namespace DataUtil.DataUtils
             {
                 if (CloseConn)
                 {
-                    // With CloseConn true this also commits trans. Because it sits in finally, the
-                    // commit runs after a failed query as well; pass false to keep control of the
-                    // transaction.
-                    trans.Commit();
                     conn.Close();
                 }
             }
@@ -356,7 +356,11 @@ namespace DataUtil.DataUtils
                 if (conn.State == ConnectionState.Closed)
                     conn.Open();
 
-                return cmd.ExecuteScalar();
+                // With CloseConn true a successful query also commits trans; a failed one is not
+                // committed. Pass false when the caller decides commit or rollback.
+                object val = cmd.ExecuteScalar();
+                if (CloseConn) trans.Commit();
+                return val;
             }
             catch
             {
@@ -364,12 +368,8 @@ namespace DataUtil.DataUtils
             }
             finally
             {
-                // With CloseConn true this also commits trans, and it runs from finally, so a
-                // failed query is followed by a commit too. Pass false when the caller decides
-                // commit or rollback.
                 if (CloseConn)
                 {
-                    trans.Commit();
                     conn.Close();
                 }
             }
