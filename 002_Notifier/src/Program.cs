@@ -14,11 +14,11 @@ namespace Notifier
     {
         internal static frmMain currentMain = null;
         /// <summary>
-        /// The mutex name joins a fixed identifier with the process name. It is created owned and
-        /// kept in a static field so it lives until the process exits. Without a Global\ prefix,
-        /// the name is scoped to the current session.
+        /// The mutex name joins a fixed identifier with the process name. It is created unowned, taken
+        /// by the tray instance in Main, and kept in a static field so it lives until the process
+        /// exits. Without a Global\ prefix, the name is scoped to the current session.
         /// </summary>
-        static Mutex mutex = new Mutex(true, string.Format(@"{0}{1}", "53f58b6d-d3ce-44ac-98bd-90dbb3db7147", Process.GetCurrentProcess().ProcessName));
+        static Mutex mutex = new Mutex(false, string.Format(@"{0}{1}", "53f58b6d-d3ce-44ac-98bd-90dbb3db7147", Process.GetCurrentProcess().ProcessName));
 
         internal static readonly string SecKey = "<SECRET_KEY>";
         /// <summary>
@@ -111,13 +111,15 @@ namespace Notifier
                 frmMain frmExtension = new frmMain();
                 try
                 {
-                    // If starting the service throws, the handler is never attached, and the main
-                    // window still runs without serving path requests.
+                    // If starting the service throws, the handler is never attached, the error is
+                    // logged, and the main window still runs without serving path requests.
                     HttpService.StartHttpService(HttpService.CreateNewLogonUserFreePort());
                     HttpService.ProcessPathRequest += new HttpService.ProcessPathRequestDel(frmExtension.HttpService_ProcessPathRequest);
                 }
-                catch
-                { }
+                catch (Exception ex)
+                {
+                    LibUtility.LogException(ex, "Http Service", EventLogEntryType.Error);
+                }
 
                 // This is stored so the exception handler can close the main window before
                 // exiting.

@@ -76,6 +76,8 @@ namespace Notifier
 		ReminderComparer rcompare = new ReminderComparer();
 		private bool LoggedEssFlexAssemLoadError = false;
 		List<Reminder> lstDueRmd = new List<Reminder>();
+		// Guards the in-place sort on the reminder-check thread against changes from the UI thread.
+		readonly object lstDueRmdLock = new object();
 
 		Thread thReminderCheck;
 		Thread thSurvey;
@@ -232,6 +234,7 @@ namespace Notifier
 						// Reset the ErrCount setting on success of last Transmition
 						if (ErrCount > 0)
 						{
+							ErrCount = 0;
 							SettingsConf.UpdateSendErrCount(0);
 						}
 					}
@@ -792,31 +795,37 @@ namespace Notifier
 
 		internal void lst_ReminderDeleted(Reminder rnd)
 		{
-			int idx = IndexReminder(rnd, lstDueRmd);
-			if (idx != -1)
-				lstDueRmd.RemoveAt(idx);
+			lock (lstDueRmdLock)
+			{
+				int idx = IndexReminder(rnd, lstDueRmd);
+				if (idx != -1)
+					lstDueRmd.RemoveAt(idx);
+			}
 			RemindersCount();
 		}
 
 		internal void lst_ReminderHasChanged(Reminder rnd)
 		{
-			int idx = IndexReminder(rnd, lstDueRmd);
-			if (rnd.Dismissed && idx != -1)
+			lock (lstDueRmdLock)
 			{
-				// Reminder that was in due list was dismissed so remove from the list.
-				lstDueRmd.RemoveAt(idx);
-			}
-			else if (!rnd.Dismissed)
-			{
-				if (idx == -1)
+				int idx = IndexReminder(rnd, lstDueRmd);
+				if (rnd.Dismissed && idx != -1)
 				{
-					// Inserted new due reminder
-					lstDueRmd.Add(rnd);
+					// Reminder that was in due list was dismissed so remove from the list.
+					lstDueRmd.RemoveAt(idx);
 				}
-				else
+				else if (!rnd.Dismissed)
 				{
-					// Update reminder
-					lstDueRmd[idx] = rnd;
+					if (idx == -1)
+					{
+						// Inserted new due reminder
+						lstDueRmd.Add(rnd);
+					}
+					else
+					{
+						// Update reminder
+						lstDueRmd[idx] = rnd;
+					}
 				}
 			}
 			RemindersCount();
@@ -917,15 +926,18 @@ namespace Notifier
 			Reminder retVal = null;
 			// Sorts the shared lstDueRmd in place rather than the lstAll argument, so callers that
 			// pass another list still get the head of lstDueRmd.
-			lstDueRmd.Sort(rcompare);
-			if (lstDueRmd.Count > 0)
+			lock (lstDueRmdLock)
 			{
-				Reminder rmd = lstDueRmd[0];
-				// Only the head of the sorted list is checked, so if it is not yet due or is
-				// dismissed, nothing is returned even when a later entry would qualify.
-				if (rmd.RunsInNextMinutes <= 0 && !rmd.Dismissed)
+				lstDueRmd.Sort(rcompare);
+				if (lstDueRmd.Count > 0)
 				{
-					retVal = rmd;
+					Reminder rmd = lstDueRmd[0];
+					// Only the head of the sorted list is checked, so if it is not yet due or is
+					// dismissed, nothing is returned even when a later entry would qualify.
+					if (rmd.RunsInNextMinutes <= 0 && !rmd.Dismissed)
+					{
+						retVal = rmd;
+					}
 				}
 			}
 			return retVal;
@@ -1176,6 +1188,7 @@ namespace Notifier
 			IWin32Window owner = new APIEx.WindowWrapper(IntPtr.Zero);
 			frmPrx.ShowDialog(owner);
 			frmPrx.TopMost = false;
+			frmPrx.Dispose();
 		}
 		private void showOptionsWind()
 		{
@@ -1204,6 +1217,7 @@ namespace Notifier
 				frmCat.MinimizeBox = false;
 			}
 			frmCat.ShowDialog(owner);
+			frmCat.Dispose();
 		}
 		private void ShowRemindersWind()
 		{
@@ -1224,6 +1238,7 @@ namespace Notifier
 				frmRem.MinimizeBox = false;
 			}
 			frmRem.ShowDialog(owner);
+			frmRem.Dispose();
 		}
 		private void KillThread(Thread thToKill)
 		{

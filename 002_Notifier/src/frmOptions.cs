@@ -90,7 +90,6 @@ namespace Notifier
 
             //run at startup
             chkRun.Checked = notifier.IsStartUpShellRegistered(AutoRunFor.CurrentUser);
-            chkRun.CheckedChanged += chkRun_CheckedChanged;
 
             // The communication panel must be collapsed before the feeds and reminders handlers
             // run below. Those handlers shift pnlComm only while it is visible, and they do not
@@ -238,13 +237,14 @@ namespace Notifier
         /// </summary>
         public string TestPost(string TestData, string Server_Path)
         {
-            WebClient webClient = Communication.CreateNewWebClient();
-
-            webClient.Headers.Add("reqtype", "testpost");
-            byte[] postData = Encoding.UTF8.GetBytes(TestData);
-            byte[] responseBytes = webClient.UploadData(Server_Path, "POST", postData);
-            string result = Encoding.UTF8.GetString(responseBytes);
-            return result;
+            using (WebClient webClient = Communication.CreateNewWebClient())
+            {
+                webClient.Headers.Add("reqtype", "testpost");
+                byte[] postData = Encoding.UTF8.GetBytes(TestData);
+                byte[] responseBytes = webClient.UploadData(Server_Path, "POST", postData);
+                string result = Encoding.UTF8.GetString(responseBytes);
+                return result;
+            }
         }
 
         private void chkFeeds_CheckedChanged(object sender, EventArgs e)
@@ -325,9 +325,10 @@ namespace Notifier
 
         private void frmOptions_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // Any close, including one through OK, leaves DialogResult as Cancel by the time
+            // Any close other than through OK leaves DialogResult as Cancel by the time
             // FormClosed runs.
-            this.DialogResult = DialogResult.Cancel;
+            if (this.DialogResult != DialogResult.OK)
+                this.DialogResult = DialogResult.Cancel;
         }
 
         private void btnProxy_Click(object sender, EventArgs e)

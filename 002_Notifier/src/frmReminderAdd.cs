@@ -199,12 +199,14 @@ namespace Notifier
         {
             frmCategory test = new frmCategory(this, null);
             test.ShowDialog(this);
+            test.Dispose();
         }
 
         private void btnEditCategory_Click(object sender, EventArgs e)
         {
             frmCategory test = new frmCategory(this, (Category)cboCategory.SelectedItem);
             test.ShowDialog(this);
+            test.Dispose();
         }
 
         private void cboCategory_SelectedValueChanged(object sender, EventArgs e)

@@ -79,10 +79,10 @@ namespace Notifier.UserControls
         {
             try
             {
-                // Sets the panel's vertical position from the grid's current height. For example,
-                // a 538 px grid and a 48 px panel give Top = 269 - 48 = 221.
+                // Centres the panel vertically on the grid's current height. For example,
+                // a 538 px grid and a 48 px panel give Top = 269 - 24 = 245.
                 pnlLoading.Top =
-                    (grdLog.Height / 2) - pnlLoading.Height;
+                    (grdLog.Height / 2) - (pnlLoading.Height / 2);
               
                 int Row = gridView1.FocusedRowHandle;
 
@@ -114,6 +114,7 @@ namespace Notifier.UserControls
                 newProcessInfo.UseShellExecute = true;
                 newProcess.StartInfo = newProcessInfo;
                 newProcess.Start();
+                newProcess.Dispose();
             }
             catch
             {
