@@ -94,7 +94,7 @@ namespace Tests
         }
 
         [Fact]
-        public void A4_InstallRunsBothInstallersAndPointsEverythingAtItsFolder()
+        public void A4_InstallRunsBothInstallersAndPointsEverythingAtTheDataFolder()
         {
             string inst = Built.NewFolder(), data = Built.NewFolder(), oldData = Built.NewFolder();
             foreach (string file in Directory.GetFiles(Built.Output("003_AlleTix")))
@@ -112,14 +112,18 @@ namespace Tests
             Assert.StartsWith("/s /v/qn ESSDATA=\"" + data + "\" /Lv* \"", scsArgs);
             Assert.Contains("ALLUSERS=1", File.ReadAllText(Path.Combine(inst, "SageVIPRuntime.args")));
             Assert.Equal(new[] { "CODE_PREFIX " + inst, "FILE_PREFIX " + inst, "WS-EVS-ACTIVE  Y", "PRINT_DELAY 7" }, File.ReadAllLines(Path.Combine(inst, "CBLCONFI")));
-            Assert.Equal(inst, HkcuValue(Keys.ConnectedServices, "EssDataPath"));
-            Assert.Equal(inst, HkcuValue(Keys.Evs, "DataPath"));
+            Assert.Equal(data, HkcuValue(Keys.ConnectedServices, "EssDataPath"));
+            Assert.Equal(data, HkcuValue(Keys.Evs, "DataPath"));
             Assert.True(File.Exists(Path.Combine(data, "ESSSync.vdb6")));
 
-            Keys.Set(Keys.ConnectedServices, "EssDataPath", data);
             Settings.RefreshCurrentSettings();
             Assert.True(Settings.CurrentSettings.EnableRss && Settings.CurrentSettings.EnableApplicationsComm);
             Assert.Equal("VIP Payroll", Settings.CurrentSettings.RssRowFilter);
+
+            // A services installer that fails ends the run before the runtime install.
+            File.WriteAllText(Path.Combine(inst, "scssetup.exitcode"), "5");
+            Assert.Equal(Code(1005), Built.Run(Path.Combine(inst, "AlleTix.exe"), "SCS_VERSION=4.2.0", "ESSDATA=" + Built.NewFolder()));
+            Assert.Single(File.ReadAllLines(Path.Combine(inst, "SageVIPRuntime.args")));
 
             File.Delete(Path.Combine(inst, "scssetup.exe"));
             Assert.Equal(Code(1000), Built.Run(Path.Combine(inst, "AlleTix.exe"), "SCS_VERSION=4.2.0", "ESSDATA=" + Built.NewFolder()));

@@ -29,9 +29,9 @@ namespace AlleTix
         {            
             try
             {
-                // A WebProxy built with no address bypasses everything, so GetProxy hands back the
-                // test URL itself and the direct-request branch below is taken.
-                WebProxy myProxy = new WebProxy();
+                // The system's proxy settings: GetProxy hands back the test URL itself only when the
+                // request goes direct.
+                IWebProxy myProxy = WebRequest.GetSystemWebProxy();
                 myProxy.Credentials = CredentialCache.DefaultCredentials;
                 // This replaces the process-wide default proxy, so every later WebRequest and
                 // WebClient in this process, GetProxyServer included, uses this proxy object.
@@ -46,7 +46,7 @@ namespace AlleTix
                     try
                     {
                         httpClient.Credentials = myProxy.Credentials;
-                        httpClient.OpenRead(Connection.ProxyTestURL);
+                        httpClient.OpenRead(Connection.ProxyTestURL).Close();
                         return ConnectionResult.Yes;
                     }
                     catch (System.Net.WebException ex)
@@ -58,6 +58,10 @@ namespace AlleTix
                         {
                             return ConnectionResult.No;
                         }
+                    }
+                    finally
+                    {
+                        httpClient.Dispose();
                     }
                 }
                 else
@@ -102,7 +106,7 @@ namespace AlleTix
             WebClient httpClient = new System.Net.WebClient();
             try
             {
-                httpClient.OpenRead(Connection.ProxyTestURL);
+                httpClient.OpenRead(Connection.ProxyTestURL).Close();
                 return WebClientResult.NoProxyAuthenticationRequired;
             }
             catch (System.Net.WebException ex)
@@ -123,6 +127,10 @@ namespace AlleTix
                 }
 
                 throw ex;
+            }
+            finally
+            {
+                httpClient.Dispose();
             }
         }
 

@@ -21,8 +21,8 @@ namespace AlleTix
         static void Main()
         {
             // Exit codes set in this method: 0 success, 1000 setup file missing, 1001 rights
-            // refused, 1002 policy refusal declined, 1004 elevated rerun failed, 1005 any
-            // unhandled exception.
+            // refused, 1002 policy refusal declined, 1004 elevated rerun failed, 1005 any other
+            // installer failure or any unhandled exception.
             string output = string.Empty;
             
             System.Windows.Forms.Application.EnableVisualStyles();
@@ -222,7 +222,8 @@ namespace AlleTix
                     proc.Start();
                     proc.WaitForExit();
                     // For 1603, the log is searched for 1925 or 1730; only those errors lead to
-                    // the elevation prompt. Other 1603 failures continue silently.
+                    // the elevation prompt. Any other failure ends with 1005 (3010, installed with a
+                    // restart needed, is no failure).
                     if (proc.ExitCode == 1603)
                     {
                         if (tasks.CheckResult(ScsLogFile).Contains("1925") || tasks.CheckResult(ScsLogFile).Contains("1730"))
@@ -245,15 +246,16 @@ namespace AlleTix
                                 };
                                 process.Start();
                                 process.WaitForExit();
-                                // A successful elevated rerun does not exit, so this process goes
-                                // on to the next steps as well.
-                                if (process.ExitCode != 0) System.Environment.Exit(1004);
+                                // The elevated rerun has done every step, so this process ends with
+                                // its result.
+                                System.Environment.Exit(process.ExitCode != 0 ? 1004 : 0);
                             }
                             else
                             {
                                 System.Environment.Exit(1001);
                             }
                         }
+                        else System.Environment.Exit(1005);
                     }
                     else if (proc.ExitCode == 1625)
                     {
@@ -271,13 +273,14 @@ namespace AlleTix
                             };
                             process.Start();
                             process.WaitForExit();
-                            if (process.ExitCode != 0) System.Environment.Exit(1004);
+                            System.Environment.Exit(process.ExitCode != 0 ? 1004 : 0);
                         }
                         else
                         {
                             System.Environment.Exit(1002);
                         }
                     }
+                    else if (proc.ExitCode != 0 && proc.ExitCode != 3010) System.Environment.Exit(1005);
                     // Sync databases from the previous data folder are carried over to the new one
                     // in both the vdb4 and vdb6 forms.
                     if (sameESSPath && essDataPathOld != null)
@@ -336,13 +339,14 @@ namespace AlleTix
                                 };
                                 process.Start();
                                 process.WaitForExit();
-                                if (process.ExitCode != 0) System.Environment.Exit(1004);
+                                System.Environment.Exit(process.ExitCode != 0 ? 1004 : 0);
                             }
                             else
                             {
                                 System.Environment.Exit(1001);
                             }
                         }
+                        else System.Environment.Exit(1005);
                     }
                     else if (proc.ExitCode == 1625)
                     {
@@ -360,13 +364,14 @@ namespace AlleTix
                             };
                             process.Start();
                             process.WaitForExit();
-                            if (process.ExitCode != 0) System.Environment.Exit(1004);
+                            System.Environment.Exit(process.ExitCode != 0 ? 1004 : 0);
                         }
                         else
                         {
                             System.Environment.Exit(1002);
                         }
                     }
+                    else if (proc.ExitCode != 0 && proc.ExitCode != 3010) System.Environment.Exit(1005);
                     SCSHelper.createCBLCONFI(Application.StartupPath);
                     // Read again after the runtime install, so it can hold the value that the
                     // services install has just written.
@@ -376,14 +381,6 @@ namespace AlleTix
                         SCSHelper.CopyEssDB(essDataPathOld, Path.Combine(essDataPath, "ESSSync.vdb4"));
                         SCSHelper.CopyEssDB(essDataPathOld, Path.Combine(essDataPath, "ESSSync.vdb6"));
                     }
-                    // After a runtime install the data path is reset to this executable's folder,
-                    // overriding any ESSDATA argument for the registry writes below.
-                    essDataPath = System.IO.Path.Combine(new string[]
-                    {
-                        Application.StartupPath
-                    });
-
-                    
                     essDataPath = tasks.ResolveToUNC(essDataPath);
 
                     SCSHelper.WriteUserPath(essDataPath);

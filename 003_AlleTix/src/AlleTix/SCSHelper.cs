@@ -545,17 +545,16 @@ namespace AlleTix
                 if (EssDataPath != null && IsDirCreated == true)
                 {
 
-                    // The registry is switched before the copy, so a failed copy still leaves the
-                    // value pointing at the new folder.
-                    Microsoft.Win32.Registry.SetValue(registryPath, "EssDataPath", EssDataPath);
-
-                    // essDataLocation was read before SetValue, so it still names the old folder
-                    // and the copy runs from old to new.
-                    if (IsEssDataFzpound)
+                    // The copy runs from the old folder to the new one before the registry is
+                    // switched, so a failed copy leaves the value pointing at the old folder. A
+                    // database already in the new folder is kept.
+                    if (IsEssDataFzpound && !System.IO.File.Exists(System.IO.Path.Combine(EssDataPath, "ESSSync.vdb6")))
                     {
                         //Copy file there.
                         System.IO.File.Copy(System.IO.Path.Combine(essDataLocation, "ESSSync.vdb6"), System.IO.Path.Combine(EssDataPath, "ESSSync.vdb6"), false);
                     }
+
+                    Microsoft.Win32.Registry.SetValue(registryPath, "EssDataPath", EssDataPath);
 
                 }
 
