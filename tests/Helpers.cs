@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -42,6 +43,7 @@ namespace Tests
 
         static int Run(bool pressEnter, string exe, string[] args)
         {
+            Keys.Flush();
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\""))) { UseShellExecute = false };
             using (Process p = Process.Start(start))
             {
@@ -101,6 +103,14 @@ namespace Tests
         {
             Registry.SetValue(key, name, value);
             using (RegistryKey k = Open(key)) k.Flush();
+        }
+
+        /// <summary>Writes out every registry write this process still holds, so a program started next sees it and no late write lands over it.</summary>
+        public static void Flush()
+        {
+            Type handler = typeof(RegistryKey).Assembly.GetType("Microsoft.Win32.KeyHandler");
+            foreach (object key in ((System.Collections.IDictionary)handler.GetField("dir_to_handler", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Values.Cast<object>().ToList())
+                handler.GetMethod("Flush", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(key, null);
         }
 
         /// <summary>Drops Mono's in-process copy of the registry, so what another process wrote is read.</summary>
@@ -166,20 +176,35 @@ namespace Tests
         public static Type AlleTixType(string name) { return Assembly.Load("AlleTix").GetType(name, true); }
     }
 
-    /// <summary>Windows under test run on a thread of their own; open dialogs are answered as a user would.</summary>
+    /// <summary>
+    /// Windows under test run on one UI thread of their own, as in the program: Mono's Windows Forms
+    /// synchronization context posts to the thread that first created it. Open dialogs are answered as a
+    /// user would.
+    /// </summary>
     public static class Ui
     {
+        static readonly BlockingCollection<Action> work = StartUiThread();
+
+        static BlockingCollection<Action> StartUiThread()
+        {
+            BlockingCollection<Action> queue = new BlockingCollection<Action>();
+            Thread thread = new Thread(() => { foreach (Action next in queue.GetConsumingEnumerable()) next(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return queue;
+        }
+
         public static void Run(Action body)
         {
             Exception error = null;
-            Thread thread = new Thread(() =>
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            work.Add(() =>
             {
                 try { body(); }
                 catch (Exception e) { error = e; }
+                finally { done.Set(); }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(TimeSpan.FromSeconds(120))) throw new TimeoutException("the window test did not end");
+            if (!done.Wait(TimeSpan.FromSeconds(120))) throw new TimeoutException("the window test did not end");
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 

@@ -177,7 +177,6 @@ namespace Tests
         {
             Tray.Register();
             new SageCSSDK.Kernal.NotifierFunc.Notifier().RegisterForStartUp(SageCSSDK.Kernal.NotifierFunc.Notifier.AutoRunFor.CurrentUser);
-            using (RegistryKey run = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true)) run.Flush();
 
             Assert.Equal(0, Built.RunAlone(Path.Combine(Built.Output("tests/NotifierHost"), "NotifierHost.exe"), "miDisable"));
 
