@@ -23,7 +23,7 @@ namespace Tests
         static int Code(int exitCode) { return exitCode & 0xFF; }
 
         [Fact]
-        public void A1_EssDataAloneMovesTheDataFolderAndCopiesTheDatabase()
+        public void EssDataAloneMovesTheDataFolderAndCopiesTheDatabase()
         {
             string oldData = Built.NewFolder(), newData = Path.Combine(Built.NewFolder(), "moved");
             File.WriteAllText(Path.Combine(oldData, "ESSSync.vdb6"), "db");
@@ -47,7 +47,7 @@ namespace Tests
         }
 
         [Fact]
-        public void A2_UserRegCopiesTheMachineKeyWithAppDataRewrites()
+        public void UserRegCopiesTheMachineKeyWithAppDataRewrites()
         {
             string app = Built.NewFolder();
             string machine = @"HKEY_LOCAL_MACHINE\SOFTWARE\Connected Services";
@@ -70,7 +70,7 @@ namespace Tests
         }
 
         [Fact]
-        public void A3_SendSurveysPostsTheStoredSurveysOrCountsTheFailure()
+        public void SendSurveysPostsTheStoredSurveysOrCountsTheFailure()
         {
             Keys.Set(Keys.ConnectedServices, "EssDataPath", Built.NewFolder());
             Survey survey = new Survey();
@@ -94,7 +94,7 @@ namespace Tests
         }
 
         [Fact]
-        public void A4_InstallRunsBothInstallersAndPointsEverythingAtTheDataFolder()
+        public void InstallRunsBothInstallersAndPointsEverythingAtTheDataFolder()
         {
             string inst = Built.NewFolder(), data = Built.NewFolder(), oldData = Built.NewFolder();
             foreach (string file in Directory.GetFiles(Built.Output("003_AlleTix")))

@@ -11,12 +11,12 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The tray program's background work as it runs from start (N11).</summary>
+    /// <summary>The tray program's background work as it runs from start.</summary>
     [Collection("Registry")]
     public class BackgroundTests
     {
         [Fact]
-        public void N11_NetcashStatusesFromTheServerShowInTheLogs()
+        public void NetcashStatusesFromTheServerShowInTheLogs()
         {
             Tray.Register();
             EssDb.Execute("INSERT INTO NetCashAccountLog (AccountID, ProductID, AccountName) VALUES (7, 1, 'seven')");
@@ -45,7 +45,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N11_LiveRemindersOfARegisteredProductAreStoredAndPopUp()
+        public void LiveRemindersOfARegisteredProductAreStoredAndPopUp()
         {
             Tray.Register();
             EssDb.Execute("INSERT INTO SysProduct (ProductID, SerialNo, AppVersion, ProductName) VALUES (5, 'S5', '7.1', 'Payroll')");
@@ -71,7 +71,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N11_FlexWithoutItsAssemblyIsLoggedOnce()
+        public void FlexWithoutItsAssemblyIsLoggedOnce()
         {
             Tray.Register();
             Ui.Run(() =>
@@ -91,7 +91,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N11_EvsSyncRunsAtStartOnlyWithARegisteredDataPath()
+        public void EvsSyncRunsAtStartOnlyWithARegisteredDataPath()
         {
             Tray.Register();
             string evs = Built.NewFolder();
@@ -113,7 +113,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N11_ControlCommandsFromTheServerTakeTheLocalActionPath()
+        public void ControlCommandsFromTheServerTakeTheLocalActionPath()
         {
             Tray.Register();
             using (ServerStub server = new ServerStub())

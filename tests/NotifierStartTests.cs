@@ -97,7 +97,7 @@ namespace Tests
         static Type Main { get { return Reach.NotifierType("Notifier.frmMain"); } }
 
         [Fact]
-        public void N1_StartsWithItsTrayMenuAndKeepsItsWindowHidden()
+        public void StartsWithItsTrayMenuAndKeepsItsWindowHidden()
         {
             Tray.Register();
             Tray.AddReminder("due", DateTime.Now.AddHours(-1));
@@ -118,7 +118,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N1_RefusesWithItsMessageWhenTheLibraryIsNotInstalledForTheUser()
+        public void RefusesWithItsMessageWhenTheLibraryIsNotInstalledForTheUser()
         {
             Tray.Register();
             Keys.Clear(Keys.ConnectedServices, "Path");
@@ -126,7 +126,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N9_RemoteActionsAnswerOkAndDoWhatTheyName()
+        public void RemoteActionsAnswerOkAndDoWhatTheyName()
         {
             Tray.Register();
             EssDb.Execute("INSERT INTO NetCashAccountLog (AccountID, ProductID, AccountName) VALUES (1, 3, 'three'), (2, 4, 'four')");
@@ -173,7 +173,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N10_DisableUnregistersSwitchesCommunicationOffAndEnds()
+        public void DisableUnregistersSwitchesCommunicationOffAndEnds()
         {
             Tray.Register();
             new SageCSSDK.Kernal.NotifierFunc.Notifier().RegisterForStartUp(SageCSSDK.Kernal.NotifierFunc.Notifier.AutoRunFor.CurrentUser);
@@ -187,7 +187,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N10_ExitEndsTheProcessAndItsHttpService()
+        public void ExitEndsTheProcessAndItsHttpService()
         {
             Tray.Register();
             Assert.Equal(0, Built.RunAlone(Path.Combine(Built.Output("tests/NotifierHost"), "NotifierHost.exe"), "miExit"));
@@ -199,7 +199,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N12_CreateLogWritesAnInformationEntry()
+        public void CreateLogWritesAnInformationEntry()
         {
             Assert.Equal(0, Built.Run(Tray.Exe, "-createlog"));
             EventLogEntry entry = new EventLog("Application").Entries.Cast<EventLogEntry>().Last(e => e.Source == "Connected Services");

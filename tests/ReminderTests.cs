@@ -39,7 +39,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N2_AddReminderChecksEachFieldAndSavesTheDueDatesItBuilds()
+        public void AddReminderChecksEachFieldAndSavesTheDueDatesItBuilds()
         {
             Tray.Register();
             Ui.Run(() =>
@@ -98,7 +98,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N2_CategoriesAreAddedAndEditedAndCanBeChosenAtOnce()
+        public void CategoriesAreAddedAndEditedAndCanBeChosenAtOnce()
         {
             Tray.Register();
             Ui.Run(() =>
@@ -138,7 +138,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N3_ADueReminderPopsUpAndItsDeleteDismissesOrMovesIt()
+        public void ADueReminderPopsUpAndItsDeleteDismissesOrMovesIt()
         {
             Tray.Register();
             Tray.AddReminder("Pay PAYE", DateTime.Now.AddMinutes(-5));
@@ -281,7 +281,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N4_RemindersWindowListsTheDueAndAddsDeletesAndEditsThem()
+        public void RemindersWindowListsTheDueAndAddsDeletesAndEditsThem()
         {
             Tray.Register();
             Tray.AddReminder("first", DateTime.Now.AddMinutes(-5));

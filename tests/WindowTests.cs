@@ -21,7 +21,7 @@ namespace Tests
     public class WindowTests
     {
         [Fact]
-        public void N5_NewsListsTheFilteredItemsAndCountsTheUnread()
+        public void NewsListsTheFilteredItemsAndCountsTheUnread()
         {
             Tray.Register();
             EssDb.Execute("UPDATE Settings SET RssRowFilter = 'VIP Payroll'");
@@ -61,7 +61,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N6_OptionsLoadAndSaveTheSettingsAndTheStartupEntry()
+        public void OptionsLoadAndSaveTheSettingsAndTheStartupEntry()
         {
             Tray.Register();
             EssDb.Execute("UPDATE Settings SET PollFeedsInterval = 135, PollRemindersInterval = 5");
@@ -127,7 +127,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N6_TestConnectionProxyAndAbout()
+        public void TestConnectionProxyAndAbout()
         {
             Tray.Register();
             Ui.Run(() =>
@@ -189,7 +189,7 @@ namespace Tests
         static IEnumerable<T> Rows<T>(Control log, string source) { return ((IEnumerable<T>)Reach.Get<BindingSource>(log, source).DataSource).ToList(); }
 
         [Fact]
-        public void N7_NetcashLogsListEveryProductOrOneWithTheirLookups()
+        public void NetcashLogsListEveryProductOrOneWithTheirLookups()
         {
             Tray.Register();
             SeedLogs();
@@ -244,7 +244,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N8_PayrollCategoriesListsTheStaticCategories()
+        public void PayrollCategoriesListsTheStaticCategories()
         {
             Tray.Register();
             new Reminders().AddCategory(new SageCSSDK.Kernal.DataLayer.NotifierFunc.Category { CategoryName = "Own" });
