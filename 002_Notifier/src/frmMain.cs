@@ -99,7 +99,7 @@ namespace Notifier
 		private void frmMain_Load(object sender, EventArgs e)
 		{
 			this.ShowPopReminder = new ShowPopReminderDel(this_ShowPopReminder);
-			this.CountNewReminders = new CountNewRemindersDel(CountNewRemindersGUID);
+			this.CountNewReminders = new CountNewRemindersDel(CountNewRemindersGUI);
 			RssNewsCaption = miNewsRss.Text;
 			RemindersCaption = miReminders.Text;
 			// The menu captions are format strings with a {0} placeholder; the originals are kept
@@ -667,14 +667,14 @@ namespace Notifier
 
 			try
 			{
-				using (frmReminders frmReminderCat = new frmReminders())
+				using (frmReminders frmRem = new frmReminders())
 				{
-					frmReminderCat.Icon = this.Icon;
-					frmReminderCat.bsReminders.DataSource = lstDueRmd;
-					frmReminderCat.ReminderAdded += new frmReminders.ReminderAddedDel(lst_ReminderAdded);
-					frmReminderCat.ReminderDeleted += new frmReminders.ReminderDeletedDel(lst_ReminderDeleted);
-					frmReminderCat.ReminderChanged += new frmReminders.ReminderChangedDel(lst_ReminderHasChanged);
-					frmReminderCat.ShowDialog(this);
+					frmRem.Icon = this.Icon;
+					frmRem.bsReminders.DataSource = lstDueRmd;
+					frmRem.ReminderAdded += new frmReminders.ReminderAddedDel(lst_ReminderAdded);
+					frmRem.ReminderDeleted += new frmReminders.ReminderDeletedDel(lst_ReminderDeleted);
+					frmRem.ReminderChanged += new frmReminders.ReminderChangedDel(lst_ReminderHasChanged);
+					frmRem.ShowDialog(this);
 				}
 			}
 			catch
@@ -839,7 +839,7 @@ namespace Notifier
 			return DueRmdCount;
 		}
 
-		private void CountNewRemindersGUID(int Count)
+		private void CountNewRemindersGUI(int Count)
 		{
 			miReminders.Text = string.Format(RemindersCaption, Count);
 			this.CurrentNewReminders = Count;
@@ -878,7 +878,7 @@ namespace Notifier
 			}
 		}
 
-		private delegate void AcivateFormDel(Form frm);
+		private delegate void ActivateFormDel(Form frm);
 
 		private bool ActivateFormIfOpen(Type FType)
 		{
@@ -886,7 +886,7 @@ namespace Notifier
 			{
 				if (f.GetType() == FType)
 				{
-					AcivateFormDel MyDel = new AcivateFormDel(AcivateForm);
+					ActivateFormDel MyDel = new ActivateFormDel(ActivateForm);
 					// Activation goes through the form's own thread, since callers include HTTP
 					// and worker threads.
 					f.Invoke(MyDel, new object[] { f });
@@ -907,7 +907,7 @@ namespace Notifier
 			return false;
 		}
 
-		private void AcivateForm(Form frm)
+		private void ActivateForm(Form frm)
 		{
 			frm.TopMost = true;
 			frm.Show();
@@ -1427,26 +1427,26 @@ namespace Notifier
 				if (Object.ReferenceEquals(x, null))
 					return -1;
 
-				int rSc = 0, rSc2 = 0;
+				int xScore = 0, yScore = 0;
 				// Ordering is a score, not a plain comparison: a later RunsInNextTimeSpan is worth
 				// 2 points and a lower Priority value 1 point, so time always outweighs priority.
 				// Example: x later than y with lower priority gives 2 against 1, so x sorts after
 				// y.
 				int Comp = x.RunsInNextTimeSpan.CompareTo(y.RunsInNextTimeSpan);
 				if (Comp == 1)
-					rSc = rSc + 2;
+					xScore = xScore + 2;
 				else if (Comp == -1)
-					rSc2 = rSc2 + 2;
+					yScore = yScore + 2;
 				// 1 / -1 = compare prioroty
 				int xp = (Int32)x.Priority;
 				int yp = (Int32)y.Priority;
 				if (xp < yp)
-					rSc++;
+					xScore++;
 				else if (xp != yp)
-					rSc2++;
+					yScore++;
 				// Returns -1, 0 or 1; an earlier reminder wins regardless of priority, and
 				// priority only decides between equal time spans.
-				return rSc.CompareTo(rSc2);
+				return xScore.CompareTo(yScore);
 			}
 			#endregion
 		}

@@ -551,7 +551,7 @@ namespace Notifier
             this.Name = "frmReminderAdd";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Add New Reminder";
-            this.Load += new System.EventHandler(this.frmTest_Load);
+            this.Load += new System.EventHandler(this.frmReminderAdd_Load);
             ((System.ComponentModel.ISupportInitialize)(this.bsCategories)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsSnooze)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.teDueDate.Properties)).EndInit();

@@ -44,7 +44,7 @@ namespace Notifier
                 this.CategoriesChanged();
         }
 
-        private void frmTest_Load(object sender, EventArgs e)
+        private void frmReminderAdd_Load(object sender, EventArgs e)
         {
             bsCategories.DataSource = new List<Category>(reminders.GetAllReminderCategories());
             CategoriesChanged += () => bsCategories.DataSource = new List<Category>(reminders.GetAllReminderCategories());

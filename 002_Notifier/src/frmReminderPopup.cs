@@ -115,11 +115,11 @@ namespace Notifier
         #endregion
 
         #region Private Methods
-        private void ShowReminder(Reminders.OccurenceType cccurrence)
+        private void ShowReminder(Reminders.OccurenceType occurrence)
         {
             var reminder = (Reminder)bsReminder.DataSource;
 
-            if (cccurrence == Reminders.OccurenceType.One_Time)
+            if (occurrence == Reminders.OccurenceType.One_Time)
             {
                 pnlOccurrence.Visible = false;
                 pnlReminder.Location = new Point(10, 202);
