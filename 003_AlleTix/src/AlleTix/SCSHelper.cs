@@ -21,7 +21,7 @@ namespace AlleTix
         /// GetProductCodeByName it alone would match both.
         /// </summary>
         private List<string> scsProductNames = new List<string> {"Sage Connected Services (VIP Payroll)", "Sage Connected Services"};
-        private static List<string> VIPRunProductCode = new List<string> {"Sage VIP Runtime (x64)", "Sage VIP Runtime (x86)"};
+        private static List<string> VIPRunProductNames = new List<string> {"Sage VIP Runtime (x64)", "Sage VIP Runtime (x86)"};
 
         public bool InstallScs(string msiFilePath)
         {
@@ -110,7 +110,7 @@ namespace AlleTix
         {
             try
             {
-                string ProductCode = GetProductCodeByName(VIPRunProductCode);
+                string ProductCode = GetProductCodeByName(VIPRunProductNames);
                 if (string.IsNullOrEmpty(ProductCode))
                     return string.Empty;
 
@@ -510,14 +510,14 @@ namespace AlleTix
         protected internal static void UpdateEssDataPath(string EssDataPath)
         {
             bool IsDirCreated = false;
-            bool IsEssDataFzpound = false;
+            bool IsEssDataFound = false;
             string registryPath = string.Format(@"{0}\{1}", "HKEY_CURRENT_USER", @"SOFTWARE\Connected Services");
             string essDataLocation = (string)Microsoft.Win32.Registry.GetValue(registryPath, "EssDataPath", null);
 
             if (essDataLocation != null)
             {
                 if (System.IO.File.Exists(System.IO.Path.Combine(essDataLocation, "ESSSync.vdb6")))
-                    IsEssDataFzpound = true;
+                    IsEssDataFound = true;
             }
 
             if (EssDataPath != null)
@@ -548,7 +548,7 @@ namespace AlleTix
                     // The copy runs from the old folder to the new one before the registry is
                     // switched, so a failed copy leaves the value pointing at the old folder. A
                     // database already in the new folder is kept.
-                    if (IsEssDataFzpound && !System.IO.File.Exists(System.IO.Path.Combine(EssDataPath, "ESSSync.vdb6")))
+                    if (IsEssDataFound && !System.IO.File.Exists(System.IO.Path.Combine(EssDataPath, "ESSSync.vdb6")))
                     {
                         //Copy file there.
                         System.IO.File.Copy(System.IO.Path.Combine(essDataLocation, "ESSSync.vdb6"), System.IO.Path.Combine(EssDataPath, "ESSSync.vdb6"), false);
@@ -771,7 +771,7 @@ namespace AlleTix
         {
             try
             {
-                string ProductCode = GetProductCodeByName(VIPRunProductCode);
+                string ProductCode = GetProductCodeByName(VIPRunProductNames);
 
                 // /x uninstalls by product code and /qn runs without UI. Only the first matching
                 // runtime product is removed.
