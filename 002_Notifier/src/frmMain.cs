@@ -897,9 +897,9 @@ namespace Notifier
 		}
 		private bool IsInstanceFormOpen(Type FType)
 		{
-			foreach (Object f in Application.OpenForms)
+			foreach (Form f in Application.OpenForms)
 			{
-				if (((Form)f).GetType() == FType)
+				if (f.GetType() == FType)
 				{
 					return true;
 				}
@@ -964,7 +964,6 @@ namespace Notifier
 
 		private Exception CheckInternetConnection()
 		{
-			Settings Conf = Settings.CurrentSettings;
 			try
 			{
 				System.Net.WebClient wbc = new System.Net.WebClient();

@@ -23,8 +23,6 @@ namespace AlleTix
             // Exit codes set in this method: 0 success, 1000 setup file missing, 1001 rights
             // refused, 1002 policy refusal declined, 1004 elevated rerun failed, 1005 any other
             // installer failure or any unhandled exception.
-            string output = string.Empty;
-            
             System.Windows.Forms.Application.EnableVisualStyles();
             System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
             string smeQueryURI = string.Empty;
@@ -313,7 +311,7 @@ namespace AlleTix
 
                     // Same silent, logged, all-users switch set as the services install, without
                     // ESSDATA.
-                    string argumentsRuntime = "/s /v\"/qn " + $"/Lv* " + "\\" + "\"" + ScsLogFile + "\\" + "\" " + "ALLUSERS=1\"";
+                    string argumentsRuntime = "/s /v\"/qn " + "/Lv* " + "\\" + "\"" + ScsLogFile + "\\" + "\" " + "ALLUSERS=1\"";
 
 
                     Process proc = new Process();

@@ -596,9 +596,7 @@ namespace AlleTix
         {
             try
             {
-                string sPath = VIPPath;
-
-                if (!string.IsNullOrEmpty(sPath))
+                if (!string.IsNullOrEmpty(VIPPath))
                 {
 
                     if (Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Connected Services") == null)
@@ -608,7 +606,7 @@ namespace AlleTix
                         sk1.Close();
                     }
                     Microsoft.Win32.RegistryKey rkCS = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Connected Services", true);
-                    rkCS.SetValue("EssDataPath", sPath);
+                    rkCS.SetValue("EssDataPath", VIPPath);
                     rkCS.Close();
 
                     if (Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\EVS") == null)
@@ -619,7 +617,7 @@ namespace AlleTix
                     }
 
                     Microsoft.Win32.RegistryKey rkEVS = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\EVS", true);
-                    rkEVS.SetValue("DataPath", sPath, Microsoft.Win32.RegistryValueKind.String);
+                    rkEVS.SetValue("DataPath", VIPPath, Microsoft.Win32.RegistryValueKind.String);
                     rkEVS.Close();
                 }
 
@@ -1139,10 +1137,10 @@ namespace AlleTix
                     // The existing PRINT_DELAY and WS-EVS-ACTIVE lines are captured before the
                     // file is deleted, so the rewritten file keeps them.
                     var linePrintDelay = System.IO.File.ReadLines(appConfiPath).Where(x => x.StartsWith("PRINT_DELAY")).FirstOrDefault();
-                    if (linePrintDelay!=null) currPrintDelay = linePrintDelay.ToString();
+                    if (linePrintDelay!=null) currPrintDelay = linePrintDelay;
 
                     var lineEVS = System.IO.File.ReadLines(appConfiPath).Where(x => x.StartsWith("WS-EVS-ACTIVE")).FirstOrDefault();
-                    if (lineEVS != null) currEVSenabled = lineEVS.ToString();                    
+                    if (lineEVS != null) currEVSenabled = lineEVS;                    
 
                     // The old file is deleted before the new one is written. A failure between the
                     // two leaves no CBLCONFI and the method returns false.
