@@ -27,8 +27,8 @@ namespace Tests
         {
             string oldData = Built.NewFolder(), newData = Path.Combine(Built.NewFolder(), "moved");
             File.WriteAllText(Path.Combine(oldData, "ESSSync.vdb6"), "db");
-            Keys.Set(Keys.ConnectedServices, "EssDataPath", oldData);
-            Keys.Set(Keys.Evs, "DataPath", oldData);
+            Registry.SetValue(Keys.ConnectedServices, "EssDataPath", oldData);
+            Registry.SetValue(Keys.Evs, "DataPath", oldData);
 
             Assert.Equal(0, Built.Run(Exe, "ESSDATA=" + newData));
             Keys.Reload();
@@ -51,11 +51,11 @@ namespace Tests
         {
             string app = Built.NewFolder();
             string machine = @"HKEY_LOCAL_MACHINE\SOFTWARE\Connected Services";
-            Keys.Set(machine, "Path", app);
-            Keys.Set(machine, "EssDataPath", @"C:\Users\old\AppData\Local\Ess Tools\Sync\Data");
-            Keys.Set(machine, "Roaming", @"C:\Users\old\AppData\Roaming\Other");
-            Keys.Set(machine + @"\Options", "Data", @"C:\Users\old\AppData\Local\Sage Connected Services\Old");
-            Keys.Set(machine + @"\Options", "Count", 5);
+            Registry.SetValue(machine, "Path", app);
+            Registry.SetValue(machine, "EssDataPath", @"C:\Users\old\AppData\Local\Ess Tools\Sync\Data");
+            Registry.SetValue(machine, "Roaming", @"C:\Users\old\AppData\Roaming\Other");
+            Registry.SetValue(machine + @"\Options", "Data", @"C:\Users\old\AppData\Local\Sage Connected Services\Old");
+            Registry.SetValue(machine + @"\Options", "Count", 5);
 
             Assert.Equal(0, Built.Run(Exe, "USERREG"));
             Keys.Reload();
@@ -72,7 +72,7 @@ namespace Tests
         [Fact]
         public void SendSurveysPostsTheStoredSurveysOrCountsTheFailure()
         {
-            Keys.Set(Keys.ConnectedServices, "EssDataPath", Built.NewFolder());
+            Registry.SetValue(Keys.ConnectedServices, "EssDataPath", Built.NewFolder());
             Survey survey = new Survey();
             survey.ApplicationSurvey.AddApplicationSurveyRow("SER1", 10, 2, "Ann", "1.0", "c1", "c2");
             new SurveyComm().AddApplicationSurvey("KEY", survey);
@@ -87,7 +87,7 @@ namespace Tests
             }
 
             new SurveyComm().AddApplicationSurvey("KEY", survey);
-            Keys.Set(Keys.ConnectedServices, "ServerUrl", string.Format("http://127.0.0.1:{0}/", Built.FreePort()));
+            Registry.SetValue(Keys.ConnectedServices, "ServerUrl", string.Format("http://127.0.0.1:{0}/", Built.FreePort()));
             Assert.Equal(0, Built.Run(Exe, "SENDSURVEYS=1"));
             Assert.Equal(1, SettingsConf.SendErrCount);
             Assert.Equal(1, new SurveyComm().GetSurveys().ApplicationSurvey.Rows.Count);
@@ -102,7 +102,7 @@ namespace Tests
             foreach (string name in new[] { "scssetup.exe", "SageVIPRuntime.exe" })
                 File.Copy(Path.Combine(Built.Output("stubs/Installers"), name), Path.Combine(inst, name));
             File.WriteAllLines(Path.Combine(inst, "CBLCONFI"), new[] { "PRINT_DELAY 7", "OLD LINE" });
-            Keys.Set(Keys.ConnectedServices, "EssDataPath", oldData);
+            Registry.SetValue(Keys.ConnectedServices, "EssDataPath", oldData);
             Keys.Clear(Keys.Evs, "DataPath");
 
             Assert.Equal(0, Built.Run(Path.Combine(inst, "AlleTix.exe"), "SCS_VERSION=4.2.0", "ESSDATA=" + data, "RSS=Payroll"));
@@ -148,12 +148,12 @@ namespace Tests
             Assert.Equal(new[] { "CODE_PREFIX " + vip, "FILE_PREFIX " + vip, "WS-EVS-ACTIVE  N", "PRINT_DELAY 3" }, File.ReadAllLines(confi).Take(4));
 
             File.Delete(confi);
-            Keys.Set(Keys.Evs, "DataPath", Built.NewFolder());
+            Registry.SetValue(Keys.Evs, "DataPath", Built.NewFolder());
             Reach.Call(Helper, "createCBLCONFI", vip);
             Assert.Equal(new[] { "WS-EVS-ACTIVE  N", "PRINT_DELAY 1" }, File.ReadAllLines(confi).Skip(2).Take(2));
 
             File.Delete(confi);
-            Keys.Set(Keys.Evs, "DataPath", vip);
+            Registry.SetValue(Keys.Evs, "DataPath", vip);
             Reach.Call(Helper, "createCBLCONFI", vip);
             Assert.Equal("WS-EVS-ACTIVE  Y", File.ReadAllLines(confi)[2]);
         }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using PopupNotifier;
 using SageCSSDK.Kernal.DataFunc;
 using SageCSSDK.Kernal.DataLayer.Netcash;
@@ -95,7 +96,7 @@ namespace Tests
         {
             Tray.Register();
             string evs = Built.NewFolder();
-            Keys.Set(Keys.Evs, "DataPath", evs);
+            Registry.SetValue(Keys.Evs, "DataPath", evs);
             Ui.Run(() =>
             {
                 Form main = Tray.Start();

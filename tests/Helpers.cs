@@ -82,7 +82,7 @@ namespace Tests
             process = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\"", Path.Combine(Built.Output("stubs/Server"), "Server.exe"), port, Data))
                 { UseShellExecute = false, RedirectStandardOutput = true });
             process.StandardOutput.ReadLine();
-            Keys.Set(Keys.ConnectedServices, "ServerUrl", Url);
+            Registry.SetValue(Keys.ConnectedServices, "ServerUrl", Url);
         }
 
         public void Dispose()
@@ -98,14 +98,10 @@ namespace Tests
         public const string Evs = @"HKEY_CURRENT_USER\SOFTWARE\EVS";
         public const string Run = @"HKEY_CURRENT_USER\SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
 
-        /// <summary>Sets a value and writes it out at once (Mono keeps registry writes for a few seconds), so a program started next sees it.</summary>
-        public static void Set(string key, string name, object value)
-        {
-            Registry.SetValue(key, name, value);
-            using (RegistryKey k = Open(key)) k.Flush();
-        }
-
-        /// <summary>Writes out every registry write this process still holds, so a program started next sees it and no late write lands over it.</summary>
+        /// <summary>
+        /// Writes out every registry write this process still holds (Mono keeps them for a few seconds), so a program
+        /// started next sees them and no late write lands over it.
+        /// </summary>
         public static void Flush()
         {
             Type handler = typeof(RegistryKey).Assembly.GetType("Microsoft.Win32.KeyHandler");
@@ -131,7 +127,7 @@ namespace Tests
         public static void Clear(string key, string name)
         {
             using (RegistryKey k = Open(key))
-                if (k != null) { k.DeleteValue(name, false); k.Flush(); }
+                if (k != null) k.DeleteValue(name, false);
         }
     }
 

@@ -25,8 +25,8 @@ namespace Tests
         /// <summary>Registers the library for the user (its Path) over a new, empty data folder.</summary>
         public static void Register()
         {
-            Keys.Set(Keys.ConnectedServices, "Path", Built.NewFolder());
-            Keys.Set(Keys.ConnectedServices, "EssDataPath", Built.NewFolder());
+            Registry.SetValue(Keys.ConnectedServices, "Path", Built.NewFolder());
+            Registry.SetValue(Keys.ConnectedServices, "EssDataPath", Built.NewFolder());
             Settings.RefreshCurrentSettings();
         }
 

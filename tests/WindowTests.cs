@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using Notifier.UserControls;
@@ -149,7 +150,7 @@ namespace Tests
                 HttpService.ProcessPathRequestDel other = (context, segment) => "something else";
                 HttpService.ProcessPathRequest += other;
                 HttpService.StartHttpService(port);
-                Keys.Set(Keys.ConnectedServices, "ServerUrl", string.Format("http://127.0.0.1:{0}/", port));
+                Registry.SetValue(Keys.ConnectedServices, "ServerUrl", string.Format("http://127.0.0.1:{0}/", port));
                 Reach.Call(options, "btnTest_Click", options, EventArgs.Empty);
                 HttpService.StopHttpService();
                 HttpService.ProcessPathRequest -= other;
